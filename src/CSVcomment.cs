@@ -89,10 +89,10 @@ namespace TR30Viewer
                         // the first cell empty.
                         switch (trend_data.comment_lst[i].dst)
                         {
-                            case (byte)TrendFileData.DATA_TYPE.DATA_TYPE_DEFAULT:
+                            case (byte)DATA_TYPE.DATA_TYPE_DEFAULT:
                                 wkList.Add("");
                                 break;
-                            case (byte)TrendFileData.DATA_TYPE.DATA_TYPE_ACTUAL:
+                            case (byte)DATA_TYPE.DATA_TYPE_ACTUAL:
                                 wkList.Add("DT");
                                 break;
                             default:

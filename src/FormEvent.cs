@@ -567,10 +567,10 @@ namespace TR30Viewer
             //イベントデータ配列の最終データは表の一番上
 
             FormPrintEvent formPrintOption = new FormPrintEvent(minPage, maxPage,
-                                trdata.event_lst[trdata.head.event_num - 1].time,
+                                trdata.event_lst[(int)trdata.head.event_num - 1].time,
                                 trdata.event_lst[0].time,
                                 true,            // イベント選択肢を表示                                                 
-                                pattern, trdata.event_lst[trdata.head.event_num - 1].dst, trdata.event_lst[0].dst);
+                                pattern, trdata.event_lst[(int)trdata.head.event_num - 1].dst, trdata.event_lst[0].dst);
 
 
 
@@ -633,7 +633,7 @@ namespace TR30Viewer
                     total_page = (int)Math.Ceiling((double)sample_num / (double)print_datanum);
 
                     // イベントリストの最初のデータは数値が大きめになります
-                    start_print_time = trdata.event_lst[trdata.head.event_num - 1].time;
+                    start_print_time = trdata.event_lst[(int)trdata.head.event_num - 1].time;
                     end_print_time = trdata.event_lst[0].time;
                 }
                 else if (formPrintOption.PrintType == FormPrintEvent.PRINT_TYPE.PRINT_TYPE_CURRENT_PAGE)

@@ -87,7 +87,7 @@ namespace TR30Viewer
             this.Width = base_w;
             this.Height = base_h;
             this.MinimumSize = new Size(base_w, base_h);
-            formTrend_H = new FormTrend_H(TREND_H_MODE.TREND_H_MODE_NORMAL);
+            formTrend_H = new FormTrend_H(TREND_H_MODE.TREND_H_MODE_MAIN);
             formEvent = new FormEvent();
             formComment = new FormComment();
         }

@@ -226,7 +226,7 @@ namespace TR30Viewer
             x = e.PageSettings.Margins.Left;
 
             // 印字のy位置を決定
-            if( this.print_add_inf.pos == ADD_INF_POS.ADD_INF_POS_TOP )
+            if( this.print_add_inf.pos == ADD_INF_POS.ADD_INF_POS_UPPER )
             {
                 // Measured from the page edge, not the top margin: a pitch of 14 puts the first
                 // line at y = 21.

@@ -105,7 +105,7 @@ namespace TR30Viewer
     // 波形表示区分
     public enum TREND_H_MODE : int
     {
-        TREND_H_MODE_NORMAL = 0,	//!< 通常表示
+        TREND_H_MODE_MAIN = 0,	//!< 通常表示
         TREND_H_MODE_PRINT = 1		//!< 印刷表示
     }
     // 印刷方式

@@ -433,7 +433,7 @@ namespace TR30Viewer
                 // sz_ は参照値のため、書き込みは別途、構造体のサイズから計算
                 h = StructReadWrite.ReadFrom<StrAddInfHead>(br, Marshal.SizeOf(typeof(StrAddInfHead)));
             }
-            catch (ArgumentOutOfRangeException)
+            catch (ArgumentException)
             {
                 // 追加情報はあるが、LifeIsのトレンドファイルビューアで使用する
                 // 情報と形式が異なる場合
