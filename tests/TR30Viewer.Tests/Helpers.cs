@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using TR30Viewer;
 using Xunit;
 
@@ -10,6 +11,20 @@ namespace TR30Viewer.Tests
 {
     static class Helpers
     {
+        /// <summary>
+        /// ResourceDB reads the language files from the executable's folder, which under the test
+        /// runner is the test host's: put the built files there and load English.
+        /// </summary>
+        public static void LoadLanguage(string name = "English.lng")
+        {
+            string exe_dir = Path.GetDirectoryName(Application.ExecutablePath);
+            foreach (string lng in new[] { "English.lng", "Japanese.lng" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, lng), Path.Combine(exe_dir, lng), true);
+            }
+            ResourceDB.GetInstance.Load(name);
+        }
+
         public static string Data(string name)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
