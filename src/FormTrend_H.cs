@@ -2825,10 +2825,11 @@ namespace TR30Viewer
             // When printing whole pages, the selected row is renumbered to its position among
             // visible pens only. Hidden pens have no row in the print grid.
             if (print_inf.type != PRINT_TYPE.PRINT_TYPE_CURRENT_PAGE) {
+                int screen_row = print_inf.select_row;
                 print_inf.select_row = -1;
                 for (int j = 0; j < trend_data.head.pen_num; j++) {
                     if (trend_data.pen_conf[j].visible) {
-                        if (j == print_inf.select_row) {
+                        if (j == screen_row) {
                             print_inf.select_row = z;
                         break;
                         }
