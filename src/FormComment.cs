@@ -97,11 +97,11 @@ namespace TR30Viewer
             // The color, pos and msec columns are hidden. They still carry the comment colour, the
             // key used to find the comment in the data, and the milliseconds needed when
             // rebuilding a full time.
-            dataGridView1.Columns["color"].Width = 0;
+            dataGridView1.Columns["color"].Width = dataGridView1.Columns["color"].MinimumWidth;
             dataGridView1.Columns["color"].Visible = false;
-            dataGridView1.Columns["pos"].Width = 0;
+            dataGridView1.Columns["pos"].Width = dataGridView1.Columns["pos"].MinimumWidth;
             dataGridView1.Columns["pos"].Visible = false;
-            dataGridView1.Columns["msec"].Width = 0;
+            dataGridView1.Columns["msec"].Width = dataGridView1.Columns["msec"].MinimumWidth;
             dataGridView1.Columns["msec"].Visible = false;
 
             //大きさ
@@ -688,8 +688,8 @@ namespace TR30Viewer
                         }
                         trDest = (eTimeType == 0) ? DateTime.Parse(str) : DateTime.Parse(str) - ts;
 
-                        trDest_f = print_inf.from_date;
-                        trDest_t = print_inf.to_date;
+                        trDest_f = (print_inf.from_dst == 0) ? print_inf.from_date : print_inf.from_date - ts;
+                        trDest_t = (print_inf.to_dst == 0) ? print_inf.to_date : print_inf.to_date - ts;
                         // 表示対象日時か
                         if (trDest > trDest_f || trDest < trDest_t)
                         {

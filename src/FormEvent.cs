@@ -195,7 +195,7 @@ namespace TR30Viewer
             dataGridView1.Columns["color"].Width = 98;
             // msec stays in the grid but hidden. TrendJump and range printing read it to rebuild
             // full millisecond timestamps. Printing also skips it by name.
-            dataGridView1.Columns["msec"].Width = 0;
+            dataGridView1.Columns["msec"].Width = dataGridView1.Columns["msec"].MinimumWidth;
             dataGridView1.Columns["msec"].Visible = false;
 
             // 行ヘッダの幅を設定( BtoC ソフトにあわせたみため)
@@ -996,8 +996,8 @@ namespace TR30Viewer
                             // 時間差を修正
                             tmp_dt = ((start_dst == 0) ? DateTime.Parse(tmpDt) : DateTime.Parse(tmpDt) - dst);
 
-                            start = print_inf.from_date;
-                            end = print_inf.to_date;
+                            start = ((print_inf.from_dst == 0) ? print_inf.from_date : print_inf.from_date - dst);
+                            end = ((print_inf.to_dst == 0) ? print_inf.to_date : print_inf.to_date - dst);
 
                             // 指定範囲外の行は印刷をスキップ
                             if( (tmp_dt > start) || (tmp_dt < end))

@@ -148,6 +148,13 @@ namespace TR30Viewer
             return num / PrintProt + ((num % PrintProt > 0) ? 1 : 0);
         }
 
+        // イベント・コメントの印刷はページ指定と時間スパンを使わない
+        protected void HidePageAndSpan()
+        {
+            radio_page.Visible = numeric_from_page.Visible = numeric_to_page.Visible = label_page_to.Visible = false;
+            label_span.Visible = combo_span.Visible = false;
+        }
+
         protected virtual DialogResult ShowPageSetupDialog()
         {
             return Print.GetInstance.ShowPageSetupDialog();

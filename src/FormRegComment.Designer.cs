@@ -120,6 +120,7 @@ namespace TR30Viewer
             // 
             this.textBox_comment.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.textBox_comment.Location = new System.Drawing.Point(12, 88);
+            this.textBox_comment.MaxLength = 32;
             this.textBox_comment.Name = "textBox_comment";
             this.textBox_comment.Size = new System.Drawing.Size(409, 23);
             this.textBox_comment.TabIndex = 1;
