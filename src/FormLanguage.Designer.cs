@@ -36,9 +36,9 @@ namespace TR30Viewer
 			// 
 			// label1
 			// 
-			this.label1.Location = new System.Drawing.Point(16, 24);
+			this.label1.Location = new System.Drawing.Point(16, 22);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(80, 12);
+			this.label1.Size = new System.Drawing.Size(80, 16);
 			this.label1.TabIndex = 0;
 			this.label1.Tag = "1";
 			this.label1.Text = "1_言語";

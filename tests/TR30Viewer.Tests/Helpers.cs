@@ -38,22 +38,20 @@ namespace TR30Viewer.Tests
         }
 
         /// <summary>
-        /// Runs the action and answers the message boxes it shows; returns their texts, one line each.
+        /// Runs the action; each time a window of the given class opens meanwhile (a modal dialog
+        /// the action waits on), drive is called with it.
         /// </summary>
-        public static string AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        public static void WithDialogs(string form_class, Action<Form> drive, Action action)
         {
-            string texts = "";
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.GetType().Name == "MessageBoxForm")
+                    if (f.GetType().Name == form_class && f.Visible)
                     {
-                        texts += (string)Field(f, "msgbox_text") + "\n";
-                        f.DialogResult = answer;
-                        f.Close();
+                        drive(f);
                         return;
                     }
                 }
@@ -68,7 +66,60 @@ namespace TR30Viewer.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+        }
+
+        /// <summary>Runs the action and answers its message boxes; returns their texts, one line each.</summary>
+        public static string AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        {
+            string texts = "";
+            WithDialogs("MessageBoxForm", f =>
+            {
+                texts += (string)Field(f, "msgbox_text") + "\n";
+                f.DialogResult = answer;
+                f.Close();
+            }, action);
             return texts;
+        }
+
+        /// <summary>Calls a private method of the program's object, as its own menu handler would.</summary>
+        public static object Call(object obj, string name, params object[] args)
+        {
+            return obj.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(obj, args);
+        }
+
+        private static FormParent parent;
+
+        /// <summary>
+        /// Every test runs inside the started program, as its files are only ever read after
+        /// FormParent has loaded: FormParent starts as Program.Main starts it. The test host's own
+        /// arguments reach FormParent_Load as a file path: the file that creates is removed and
+        /// its message answered.
+        /// </summary>
+        static Helpers()
+        {
+            LoadLanguage();
+            parent = new FormParent();
+            AnswerMessageBoxes(() => parent.Show());
+            string host_args = string.Join(" ", Environment.GetCommandLineArgs(), 1, Environment.GetCommandLineArgs().Length - 1).Trim();
+            if (host_args != "" && File.Exists(host_args))
+            {
+                File.Delete(host_args);
+            }
+        }
+
+        /// <summary>
+        /// Opens a copy of a sample file in FormParent as FormParent_Load opens a path given on the
+        /// command line (FormParent keeps the file it opened locked).
+        /// </summary>
+        public static FormParent StartWith(string path)
+        {
+            LoadLanguage();
+            string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(copy);
+            copy = Path.Combine(copy, Path.GetFileName(path));
+            File.Copy(path, copy);
+            Call(parent, "open_sub", copy, Path.GetFileName(copy));
+            return parent;
         }
 
         public static string Data(string name)
