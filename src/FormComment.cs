@@ -573,7 +573,7 @@ namespace TR30Viewer
                             iOneWidth = (int)Math.Floor(dColumnWidth * (((double)e.MarginBounds.Width) / ((double)iTotalWidth)));
 
                             // ヘッダの高さは、ヘッダテキストの高さを基準に決定する
-                            iHeaderHeight = (int)(e.Graphics.MeasureString(DataCol.HeaderText, DataCol.InheritedStyle.Font).Height) + 11;
+                            iHeaderHeight = (int)(e.Graphics.MeasureString(DataCol.HeaderText, DataCol.InheritedStyle.Font ?? dataGridView1.Font).Height) + 11;
 
                             // データセル左端情報配列にX座標位置を格納
                             arrColumnLefts.Add(x);

@@ -862,7 +862,7 @@ namespace TR30Viewer
                             //指定したフォントから文字列の高さを取得し、ヘッダーの高さを取得しておきます。
                             //まずは、ヘッダーの高さ分ずつY開始値を増やしてください
                             iHeaderHeight = (int)(e.Graphics.MeasureString(GridCol.HeaderText,
-                                            GridCol.InheritedStyle.Font).Height) + 11;
+                                            GridCol.InheritedStyle.Font ?? dataGridView1.Font).Height) + 11;
 
                             // ArrayListに現在のカラムLeft位置を保持(加算)
                             arrColumnLefts.Add(iTopMargin);

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TR30Viewer;
 using Xunit;
@@ -120,6 +124,45 @@ namespace TR30Viewer.Tests
             File.Copy(path, copy);
             Call(parent, "open_sub", copy, Path.GetFileName(copy));
             return parent;
+        }
+
+        /// <summary>Runs the document's print into page images, as a print preview does.</summary>
+        public static List<Bitmap> Preview(PrintDocument doc)
+        {
+            PreviewPrintController preview = new PreviewPrintController();
+            doc.PrintController = preview;
+            try
+            {
+                doc.Print();
+            }
+            finally
+            {
+                doc.PrintController = null;
+            }
+            return preview.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToList();
+        }
+
+        /// <summary>
+        /// Counts the rows of a printed table: its black lines that cross most of the page, less
+        /// the two of the header.
+        /// </summary>
+        public static int TableRows(Bitmap page)
+        {
+            int lines = 0;
+            bool on_line = false;
+            for (int y = 0; y < page.Height; y++)
+            {
+                int dark = 0;
+                for (int x = 0; x < page.Width; x += 2)
+                {
+                    Color c = page.GetPixel(x, y);
+                    if (c.A > 0 && c.R < 80 && c.G < 80 && c.B < 80) dark++;
+                }
+                bool line = dark * 2 > page.Width / 2 * 0.6;
+                if (line && !on_line) lines++;
+                on_line = line;
+            }
+            return Math.Max(0, lines - 2);
         }
 
         public static string Data(string name)
