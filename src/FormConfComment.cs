@@ -151,7 +151,7 @@ namespace TR30Viewer
 			this.label2.AutoEllipsis = true;
 			this.label2.Location = new System.Drawing.Point(15, 75);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(110, 12);
+			this.label2.Size = new System.Drawing.Size(110, 14);
 			this.label2.TabIndex = 12;
 			this.label2.Tag = "2";
 			this.label2.Text = "2_背景色2";
@@ -170,7 +170,7 @@ namespace TR30Viewer
 			this.label1.AutoEllipsis = true;
 			this.label1.Location = new System.Drawing.Point(15, 31);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(110, 12);
+			this.label1.Size = new System.Drawing.Size(110, 14);
 			this.label1.TabIndex = 10;
 			this.label1.Tag = "1";
 			this.label1.Text = "1_背景色1";

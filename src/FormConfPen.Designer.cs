@@ -98,7 +98,7 @@ namespace TR30Viewer
 			this.label1.AutoEllipsis = true;
 			this.label1.Location = new System.Drawing.Point(24, 16);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(50, 12);
+			this.label1.Size = new System.Drawing.Size(50, 14);
 			this.label1.TabIndex = 9;
 			this.label1.Tag = "1";
 			this.label1.Text = "1_名称1";
@@ -108,7 +108,7 @@ namespace TR30Viewer
 			this.label2.AutoEllipsis = true;
 			this.label2.Location = new System.Drawing.Point(24, 40);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(50, 12);
+			this.label2.Size = new System.Drawing.Size(50, 14);
 			this.label2.TabIndex = 10;
 			this.label2.Tag = "2";
 			this.label2.Text = "2_名称2";
@@ -118,7 +118,7 @@ namespace TR30Viewer
 			this.label3.AutoEllipsis = true;
 			this.label3.Location = new System.Drawing.Point(24, 64);
 			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(50, 12);
+			this.label3.Size = new System.Drawing.Size(50, 14);
 			this.label3.TabIndex = 11;
 			this.label3.Tag = "3";
 			this.label3.Text = "3_名称3";
@@ -127,7 +127,7 @@ namespace TR30Viewer
 			// 
 			this.label_name1.Location = new System.Drawing.Point(82, 16);
 			this.label_name1.Name = "label_name1";
-			this.label_name1.Size = new System.Drawing.Size(500, 12);
+			this.label_name1.Size = new System.Drawing.Size(500, 14);
 			this.label_name1.TabIndex = 12;
 			this.label_name1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
@@ -135,7 +135,7 @@ namespace TR30Viewer
 			// 
 			this.label_name2.Location = new System.Drawing.Point(82, 40);
 			this.label_name2.Name = "label_name2";
-			this.label_name2.Size = new System.Drawing.Size(500, 12);
+			this.label_name2.Size = new System.Drawing.Size(500, 14);
 			this.label_name2.TabIndex = 13;
 			this.label_name2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
@@ -143,7 +143,7 @@ namespace TR30Viewer
 			// 
 			this.label_name3.Location = new System.Drawing.Point(82, 64);
 			this.label_name3.Name = "label_name3";
-			this.label_name3.Size = new System.Drawing.Size(500, 12);
+			this.label_name3.Size = new System.Drawing.Size(500, 14);
 			this.label_name3.TabIndex = 14;
 			this.label_name3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
@@ -216,7 +216,7 @@ namespace TR30Viewer
 			this.label7.AutoEllipsis = true;
 			this.label7.Location = new System.Drawing.Point(336, 28);
 			this.label7.Name = "label7";
-			this.label7.Size = new System.Drawing.Size(95, 12);
+			this.label7.Size = new System.Drawing.Size(95, 14);
 			this.label7.TabIndex = 14;
 			this.label7.Tag = "7";
 			this.label7.Text = "7_固定するペンの色";
@@ -235,7 +235,7 @@ namespace TR30Viewer
 			this.label6.AutoEllipsis = true;
 			this.label6.Location = new System.Drawing.Point(88, 28);
 			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(40, 12);
+			this.label6.Size = new System.Drawing.Size(40, 14);
 			this.label6.TabIndex = 12;
 			this.label6.Tag = "6";
 			this.label6.Text = "6_ペン";

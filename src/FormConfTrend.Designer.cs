@@ -45,7 +45,7 @@ namespace TR30Viewer
 			this.label1.AutoEllipsis = true;
 			this.label1.Location = new System.Drawing.Point(17, 32);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(95, 12);
+			this.label1.Size = new System.Drawing.Size(95, 14);
 			this.label1.TabIndex = 0;
 			this.label1.Tag = "1";
 			this.label1.Text = "1_背景色";
@@ -55,7 +55,7 @@ namespace TR30Viewer
 			this.label2.AutoEllipsis = true;
 			this.label2.Location = new System.Drawing.Point(16, 67);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(80, 12);
+			this.label2.Size = new System.Drawing.Size(80, 14);
 			this.label2.TabIndex = 1;
 			this.label2.Tag = "2";
 			this.label2.Text = "2_スケール";
@@ -65,7 +65,7 @@ namespace TR30Viewer
 			this.label3.AutoEllipsis = true;
 			this.label3.Location = new System.Drawing.Point(16, 99);
 			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(80, 12);
+			this.label3.Size = new System.Drawing.Size(80, 14);
 			this.label3.TabIndex = 2;
 			this.label3.Tag = "3";
 			this.label3.Text = "3_時間スパン";

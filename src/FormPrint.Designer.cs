@@ -129,7 +129,7 @@ namespace TR30Viewer
 			// 
 			this.label_page_to.Location = new System.Drawing.Point(214, 50);
 			this.label_page_to.Name = "label_page_to";
-			this.label_page_to.Size = new System.Drawing.Size(20, 12);
+			this.label_page_to.Size = new System.Drawing.Size(20, 16);
 			this.label_page_to.TabIndex = 5;
 			this.label_page_to.Tag = "5";
 			this.label_page_to.Text = "5_～";
@@ -175,7 +175,7 @@ namespace TR30Viewer
 			// 
 			this.label_range_to.Location = new System.Drawing.Point(130, 104);
 			this.label_range_to.Name = "label_range_to";
-			this.label_range_to.Size = new System.Drawing.Size(20, 12);
+			this.label_range_to.Size = new System.Drawing.Size(20, 16);
 			this.label_range_to.TabIndex = 10;
 			this.label_range_to.Tag = "5";
 			this.label_range_to.Text = "5_～";
@@ -203,7 +203,7 @@ namespace TR30Viewer
 			// 
 			this.label_span.Location = new System.Drawing.Point(24, 152);
 			this.label_span.Name = "label_span";
-			this.label_span.Size = new System.Drawing.Size(110, 12);
+			this.label_span.Size = new System.Drawing.Size(110, 16);
 			this.label_span.TabIndex = 13;
 			this.label_span.Tag = "8";
 			this.label_span.Text = "8_時間スパン";
@@ -323,7 +323,7 @@ namespace TR30Viewer
 			// 
 			this.label_title_size.Location = new System.Drawing.Point(14, 100);
 			this.label_title_size.Name = "label_title_size";
-			this.label_title_size.Size = new System.Drawing.Size(90, 12);
+			this.label_title_size.Size = new System.Drawing.Size(90, 16);
 			this.label_title_size.TabIndex = 24;
 			this.label_title_size.Tag = "17";
 			this.label_title_size.Text = "17_文字サイズ";
@@ -341,7 +341,7 @@ namespace TR30Viewer
 			// 
 			this.label_pos.Location = new System.Drawing.Point(222, 100);
 			this.label_pos.Name = "label_pos";
-			this.label_pos.Size = new System.Drawing.Size(60, 12);
+			this.label_pos.Size = new System.Drawing.Size(60, 16);
 			this.label_pos.TabIndex = 26;
 			this.label_pos.Tag = "18";
 			this.label_pos.Text = "18_位置";

@@ -133,7 +133,7 @@ namespace TR30Viewer
             // 
             this.label_unit2.Location = new System.Drawing.Point(11, 202);
             this.label_unit2.Name = "label_unit2";
-            this.label_unit2.Size = new System.Drawing.Size(58, 12);
+            this.label_unit2.Size = new System.Drawing.Size(58, 14);
             this.label_unit2.TabIndex = 10;
             this.label_unit2.Text = "label_unit2";
             this.label_unit2.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -143,7 +143,7 @@ namespace TR30Viewer
             this.label_unit1.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label_unit1.Location = new System.Drawing.Point(11, 178);
             this.label_unit1.Name = "label_unit1";
-            this.label_unit1.Size = new System.Drawing.Size(58, 12);
+            this.label_unit1.Size = new System.Drawing.Size(58, 14);
             this.label_unit1.TabIndex = 9;
             this.label_unit1.Text = "label_unit1";
             this.label_unit1.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -212,6 +212,7 @@ namespace TR30Viewer
             this.Scrl_time.TabIndex = 2;
             this.Scrl_time.TabStop = true;
             this.Scrl_time.ValueChanged += new System.EventHandler(this.Scrl_time_ValueChanged);
+            this.Scrl_time.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Scrl_time_MouseMove);
             // 
             // panel_digital
             // 

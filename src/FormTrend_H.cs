@@ -886,7 +886,7 @@ namespace TR30Viewer
                 {
                     trend_data.pen_conf[index].digital_mode = DIGITAL_MODE.DIGITAL_MODE_PER;
                 }
-                GridDigitalClearSelection();
+                BeginInvoke(new MethodInvoker(GridDigitalClearSelection));
             }
             else
             {
@@ -896,7 +896,7 @@ namespace TR30Viewer
                 }
                 select_row = grid_digital.CurrentRow.Index;
                 grid_digital[2, e.RowIndex].Style.BackColor = digital_back_color;
-                GridDigitalClearSelection();
+                BeginInvoke(new MethodInvoker(GridDigitalClearSelection));
             }
             SuspendLayout();
             UpdateDigitalDisp();
