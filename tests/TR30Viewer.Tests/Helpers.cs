@@ -85,6 +85,16 @@ namespace TR30Viewer.Tests
             return texts;
         }
 
+        /// <summary>Answers Mono's open or save file dialog with the path, as a user types it.</summary>
+        public static void AnswerFileDialog(string path, Action action)
+        {
+            WithDialogs("DialogForm", f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            }, action);
+        }
+
         /// <summary>Calls a private method of the program's object, as its own menu handler would.</summary>
         public static object Call(object obj, string name, params object[] args)
         {
