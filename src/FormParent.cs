@@ -363,9 +363,11 @@ namespace TR30Viewer
 
             if (this.trend_data.IsRead)
             {
-                // The trend window is maximized only when it is not already visible. Reopening a
-                // file while the trend is shown keeps the user's window state.
-                if (!this.formTrend_H.Visible)
+                // The trend window is maximized unless it is already the active one. Reopening a
+                // file while the trend is in front keeps the user's window state. (Behind a
+                // maximized event or comment screen that is hidden below, Windows maximizes the
+                // trend by itself; Mono leaves it restored.)
+                if (!this.formTrend_H.Visible || this.ActiveMdiChild != this.formTrend_H)
                 {
                     this.formTrend_H.Activate();
                     this.formTrend_H.WindowState = FormWindowState.Maximized;
