@@ -346,7 +346,7 @@ namespace TR30Viewer
                 DateTime to;
                 Int32 view_pages = 1 ;
                 bool land_scape = print_cs.page_setup_dlg.PageSettings.Landscape;
-                PaperKind p_kind = print_cs.page_setup_dlg.PageSettings.PaperSize.Kind ;
+                PaperKind p_kind = Print.KindOf(print_cs.page_setup_dlg.PageSettings.PaperSize);
                 // Row budget per printed page, used only to work out the page count: A4 landscape
                 // 20, A3 landscape 30, A4 portrait 30, A3 portrait 40, any other paper 20. For
                 // example 45 comments on A4 portrait give Ceiling(45 / 30) = 2 pages.
@@ -550,7 +550,7 @@ namespace TR30Viewer
                 int w = e.PageSettings.PaperSize.Width;
                 int h = e.PageSettings.PaperSize.Height;
                 bool landscape = e.PageSettings.Landscape ;
-                PaperKind p_kind = e.PageSettings.PaperSize.Kind ;
+                PaperKind p_kind = Print.KindOf(e.PageSettings.PaperSize);
 
                 // Column positions are laid out only on the first page and reused on every later
                 // page; arrColumnLefts and arrColumnWidths must have been cleared by
@@ -644,7 +644,7 @@ namespace TR30Viewer
 
                                 // ヘッダ値をヘッダ矩形の領域内部に印刷
                                 e.Graphics.DrawString(GridCol.HeaderText, new Font(res_db.GetText(Tag.ToString(), "1"), 8, FontStyle.Regular)
-                                    , new SolidBrush(GridCol.InheritedStyle.ForeColor), new RectangleF((int)arrColumnLefts[iCount], y, (int)arrColumnWidths[iCount], iHeaderHeight), strFormat);
+                                    , new SolidBrush(GridCol.InheritedStyle.ForeColor.IsEmpty ? dataGridView1.DefaultCellStyle.ForeColor : GridCol.InheritedStyle.ForeColor), new RectangleF((int)arrColumnLefts[iCount], y, (int)arrColumnWidths[iCount], iHeaderHeight), strFormat);
                                 iCount++;
                                 iColCount++;
                             }

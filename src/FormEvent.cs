@@ -592,7 +592,7 @@ namespace TR30Viewer
 
                 // (A3 or A4)の横か縦か プリンタ機能から取得
                 bool bl_landscape = print_cs.page_setup_dlg.PageSettings.Landscape;
-                PaperKind pgKind = print_cs.page_setup_dlg.PageSettings.PaperSize.Kind;
+                PaperKind pgKind = Print.KindOf(print_cs.page_setup_dlg.PageSettings.PaperSize);
                 // Rows per page by paper and orientation. Paper other than A4 or A3 keeps 20. For
                 // example, 45 events on portrait A3 (40 per page) give ceil(45 / 40) = 2 pages.
                 int print_datanum = 20;
@@ -840,7 +840,7 @@ namespace TR30Viewer
                 int pgHeight = e.PageSettings.PaperSize.Height;
                 int pgWidth = e.PageSettings.PaperSize.Width;
                 bool bl_landscape = e.PageSettings.Landscape;
-                PaperKind pgKind = e.PageSettings.PaperSize.Kind;
+                PaperKind pgKind = Print.KindOf(e.PageSettings.PaperSize);
 
                 //印刷する行が1ページ目かどうかを調べて、1ページ目なら配列などを初期化します。
                 if (bFirstPage)
@@ -941,7 +941,7 @@ namespace TR30Viewer
                                                                 , iTopMargin2, (int)arrColumnWidths[iCount], iHeaderHeight));
                                     // ヘッダテキスト描画
                                     e.Graphics.DrawString(GridCol.HeaderText, new Font(res_db.GetText(Tag.ToString(), "1"), 8, FontStyle.Regular),
-                                                    new SolidBrush(GridCol.InheritedStyle.ForeColor),
+                                                    new SolidBrush(GridCol.InheritedStyle.ForeColor.IsEmpty ? dataGridView1.DefaultCellStyle.ForeColor : GridCol.InheritedStyle.ForeColor),
                                                     new RectangleF((int)arrColumnLefts[iCount],
                                                     (int)iTopMargin2, (int)arrColumnWidths[iCount], iHeaderHeight), strFormat);
 

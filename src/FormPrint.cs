@@ -27,7 +27,8 @@ namespace TR30Viewer
                 button_ok.Text = res_db.GetText(this.Tag.ToString(), "25");
             }
 
-            numeric_from_page.Maximum = numeric_to_page.Maximum = Math.Max(last_page, first_page);
+            // the page count follows the chosen time span; OK checks the range against it
+            numeric_from_page.Maximum = numeric_to_page.Maximum = Math.Max(trend_data.head.sample_num, (uint)last_page);
             numeric_from_page.Value = first_page;
             numeric_to_page.Value = Math.Max(last_page, first_page);
 

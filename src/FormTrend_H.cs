@@ -3022,8 +3022,7 @@ namespace TR30Viewer
                 m_bitmap_print.Dispose();
             }
             m_bitmap_print = new Bitmap(this.panel_base.Width, this.panel_base.Height);
-            panel_base.DrawToBitmap(m_bitmap_print,
-              new Rectangle(0, 0, panel_base.Width, panel_base.Height));
+            DrawToBitmapWithChildren(panel_base, m_bitmap_print, new Point(0, 0));
             if (print_inf.form_resize) {
                 e.Graphics.DrawImage(m_bitmap_print, e.PageSettings.Margins.Left, e.PageSettings.Margins.Top);
             } else {
@@ -3049,6 +3048,27 @@ namespace TR30Viewer
                 print_inf.current_page++;
                 // Each further page shows the next prot_num older samples.
                 print_inf.current_index = print_inf.current_index - print_inf.prot_num;
+            }
+        }
+
+        /// <summary>
+        /// Control.DrawToBitmap as .NET does it: the control and, over it, its children, back to
+        /// front. Mono's DrawToBitmap paints the control alone, at the bitmap's origin. The print
+        /// form is hidden while it prints, so Visible is false for every child; the controls that
+        /// printing hides are the ones it sizes to zero.
+        /// </summary>
+        private static void DrawToBitmapWithChildren(Control ctrl, Bitmap bitmap, Point at)
+        {
+            using (Bitmap own = new Bitmap(ctrl.Width, ctrl.Height))
+            using (Graphics g = Graphics.FromImage(bitmap)) {
+                ctrl.DrawToBitmap(own, new Rectangle(0, 0, ctrl.Width, ctrl.Height));
+                g.DrawImage(own, at.X, at.Y, ctrl.Width, ctrl.Height);
+            }
+            for (int i = ctrl.Controls.Count - 1; i >= 0; i--) {
+                Control child = ctrl.Controls[i];
+                if (child.Width > 0 && child.Height > 0) {
+                    DrawToBitmapWithChildren(child, bitmap, new Point(at.X + child.Left, at.Y + child.Top));
+                }
             }
         }
 

@@ -109,6 +109,20 @@ namespace TR30Viewer
 
         #region 外部アクセスMethod
         /// <summary>
+        /// The paper's kind as .NET reports it: Mono gives the sizes a CUPS printer lists, A4 and
+        /// A3 among them, as Custom, with the kind's name as the paper name.
+        /// </summary>
+        public static PaperKind KindOf(PaperSize paper)
+        {
+            PaperKind kind;
+            if (paper.Kind == PaperKind.Custom && Enum.TryParse(paper.PaperName, out kind))
+            {
+                return kind;
+            }
+            return paper.Kind;
+        }
+
+        /// <summary>
         /// ファイル印刷ページ設定ダイアログを表示する
         /// Default Documentにて指定
         /// </summary>

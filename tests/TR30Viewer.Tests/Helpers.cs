@@ -152,6 +152,25 @@ namespace TR30Viewer.Tests
             return preview.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToList();
         }
 
+        /// <summary>Runs the action and returns the pages of the print preview window it opens, closing it.</summary>
+        public static List<Bitmap> PreviewWindowPages(Action action)
+        {
+            List<Bitmap> pages = null;
+            WithDialogs("PrintPreviewDialog", f =>
+            {
+                PrintPreviewControl control = f.Controls.OfType<PrintPreviewControl>().First();
+                PreviewPageInfo[] infos = (PreviewPageInfo[])control.GetType().GetField("page_infos",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
+                if (infos == null)
+                {
+                    return;     // not drawn yet
+                }
+                pages = infos.Select(p => new Bitmap(p.Image)).ToList();
+                f.Close();
+            }, action);
+            return pages;
+        }
+
         /// <summary>
         /// Counts the rows of a printed table: its black lines that cross most of the page, less
         /// the two of the header.
