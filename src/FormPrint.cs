@@ -36,8 +36,8 @@ namespace TR30Viewer
             checkBox_from_dt.Checked = (newest_dst != 0);
             dtp_to.Value = oldest;
             checkBox_to_dt.Checked = (oldest_dst != 0);
-            newest_st = (newest_dst == 0) ? newest : newest - trend_data.TsDst;
-            oldest_st = (oldest_dst == 0) ? oldest : oldest - trend_data.TsDst;
+            newest_st = StandardTime(newest, newest_dst);
+            oldest_st = StandardTime(oldest, oldest_dst);
 
             string[] spans = new string[0];
             trend_data.GetSpanInf(trend_data.head.speed, ref spans, ref prots, ref span_index);
@@ -94,12 +94,12 @@ namespace TR30Viewer
         // 標準時に戻した範囲（夏時間で入力された時刻は1時間戻す）
         public DateTime FromDateSt
         {
-            get { return (FromDst == 0) ? FromDate : FromDate - trend_data.TsDst; }
+            get { return StandardTime(FromDate, FromDst); }
         }
 
         public DateTime ToDateSt
         {
-            get { return (ToDst == 0) ? ToDate : ToDate - trend_data.TsDst; }
+            get { return StandardTime(ToDate, ToDst); }
         }
 
         // カレントページは画面の表示幅で印刷する
@@ -140,6 +140,11 @@ namespace TR30Viewer
                 inf.pos = radio_lower.Checked ? ADD_INF_POS.ADD_INF_POS_LOWER : ADD_INF_POS.ADD_INF_POS_UPPER;
                 return inf;
             }
+        }
+
+        private DateTime StandardTime(DateTime time, byte dst)
+        {
+            return (dst == 0) ? time : time - trend_data.TsDst;
         }
 
         // 選択した表示幅での全ページ数
