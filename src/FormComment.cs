@@ -528,7 +528,9 @@ namespace TR30Viewer
             
             ppd.SetBounds(0, 0, 800, 800);
             ppd.Document = print_cs.print_document;
+            PrintController controller = print_cs.print_document.PrintController;
             ppd.ShowDialog();
+            print_cs.print_document.PrintController = controller;   // Mono leaves its preview controller in the document
             ppd.Close() ;
         }
 

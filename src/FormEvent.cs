@@ -811,7 +811,9 @@ namespace TR30Viewer
             print_prev.Document = print_cs.print_document;
             // The preview calls PrintPage for every page. On the last page the handler resets iRow
             // and the page flags, so printing from the preview starts over from row 0.
+            PrintController controller = print_cs.print_document.PrintController;
             print_prev.ShowDialog();
+            print_cs.print_document.PrintController = controller;   // Mono leaves its preview controller in the document
         }
 
         //e.PageSettingsのPaperSizeには用紙の幅（Width）と高さ（Height）が入っています。

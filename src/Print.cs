@@ -163,7 +163,9 @@ namespace TR30Viewer
             this.print_preview_dlg.StartPosition = FormStartPosition.CenterScreen;
             // Sets an 800x600 size; CenterScreen decides the position when the dialog is shown.
             this.print_preview_dlg.SetBounds(0, 0, 800, 600);
+            PrintController controller = this.print_document.PrintController;
             this.print_preview_dlg.ShowDialog();
+            this.print_document.PrintController = controller;   // Mono leaves its preview controller in the document
         }
 
         /// <summary>
