@@ -2855,7 +2855,7 @@ namespace TR30Viewer
             double page_h = print_cs.print_document.DefaultPageSettings.Bounds.Height -
                 (print_cs.print_document.DefaultPageSettings.Margins.Top +
                 print_cs.print_document.DefaultPageSettings.Margins.Bottom);
-            CreateGraphics();
+            CreateGraphics().Dispose();
             double form_h = Height;
             double form_w = Width;
             // The ratio follows whichever side limits the fit: height when the page is relatively
@@ -3035,6 +3035,7 @@ namespace TR30Viewer
                 // into bitmap pixels before ResizeImage fits the capture inside it.
                 double page_w = width * (g.DpiX / 100);
                 double page_h = height * (g.DpiY / 100);
+                g.Dispose();
                 Bitmap large_img = ResizeImage(m_bitmap_print, page_w, page_h);
                 e.Graphics.DrawImage(large_img, e.PageSettings.Margins.Left, e.PageSettings.Margins.Top);
                 large_img.Dispose();
@@ -3092,6 +3093,7 @@ namespace TR30Viewer
             Graphics g = Graphics.FromImage(large_img);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.DrawImage(image, 0, 0, large_img.Width, large_img.Height);
+            g.Dispose();
             return large_img;
         }
 
