@@ -1523,6 +1523,8 @@ namespace TR30Viewer
                 // lists are rebuilt because their rows hold text that was localized when they were
                 // filled.
                 this.res_db.SetFormText(this);
+                if (safe_file_name != "")
+                    this.Text = "TRViewer[" + safe_file_name + "]";
                 this.res_db.SetFormText(this.formTrend_H);
                 this.res_db.SetFormText(this.formEvent);
                 this.formEvent.event_init();

@@ -43,6 +43,7 @@ namespace TR30Viewer.Tests
                 }, () => Helpers.Call(parent, "langToolStripMenuItem_Click", null, EventArgs.Empty));
                 Assert.Equal("ファイル(&F)", menu.Items["fileMenu"].Text);
                 Assert.Equal("Japanese", ResourceDB.GetInstance.GetCurrentLang());
+                Assert.StartsWith("TRViewer[sample.TRD]", parent.Text);
             }
             finally
             {
