@@ -106,9 +106,9 @@ namespace TR30Viewer
                         // Milliseconds go in a column of their own, e.g. 12:34:56.078 gives
                         // "12:34:56" and "078".
                         wkList.Add(trend_data.comment_lst[i].time.ToString("fff"));
-                        // The comment text is written as it is, so a comma or line break inside it
-                        // adds cells or rows to the CSV.
-                        wkList.Add(trend_data.comment_lst[i].comment.ToString());
+                        // A comment holding a comma, quote or line break is quoted, so it stays
+                        // one cell.
+                        wkList.Add(CsvEvent.CsvField(trend_data.comment_lst[i].comment.ToString()));
                         uint rgb32 = trend_data.CnvRgb32(trend_data.comment_lst[i].comment_color);
                         // The colour is written as at least six hex digits, e.g. 0xFF8000.
                         String color = "0x" + rgb32.ToString("X6");

@@ -68,10 +68,10 @@ namespace TR30Viewer
 		/// </summary>
 		public bool make_csv(string file_path)
 		{
+			StreamWriter fs = null;
 			try {
 				int ix, j;
 				uint color32;
-				StreamWriter fs;
 
 				// Japanese writes Shift_JIS. Other languages get StreamWriter's default UTF-8
 				// without a byte order mark.
@@ -138,7 +138,7 @@ namespace TR30Viewer
 									"0x" + color32.ToString("X6") + "," +
 									CH_TYPE[(Int16)(trend_data.pen_inf[ix].type)] + "," +
 									trend_data.pen_inf[ix].ch_no + "," +
-									trend_data.pen_inf[ix].ch_name + "," +
+									CsvEvent.CsvField(trend_data.pen_inf[ix].ch_name) + "," +
 									/* on_name none */ "," +
 									/* off_name none */ "," +
 									/* scale_0 none */ "," +
@@ -159,7 +159,7 @@ namespace TR30Viewer
 									"0x" + color32.ToString("X6") + "," +
 									CH_TYPE[(Int16)(trend_data.pen_inf[ix].type)] + "," +
 									trend_data.pen_inf[ix].ch_no + "," +
-									trend_data.pen_inf[ix].ch_name + "," +
+									CsvEvent.CsvField(trend_data.pen_inf[ix].ch_name) + "," +
 									/* on_name none */ "," +
 									/* off_name none */ "," +
 									str_scale_0 + "," +
@@ -176,7 +176,7 @@ namespace TR30Viewer
 								"0x" + color32.ToString("X6") + "," +
 								CH_TYPE[(Int16)(trend_data.pen_inf[ix].type)] + "," +
 								trend_data.pen_inf[ix].ch_no + "," +
-								trend_data.pen_inf[ix].ch_name + "," +
+								CsvEvent.CsvField(trend_data.pen_inf[ix].ch_name) + "," +
 								trend_data.pen_inf[ix].on_name + "," +
 								trend_data.pen_inf[ix].off_name + "," +
 								/* scale_0 none */ "," +
@@ -196,7 +196,7 @@ namespace TR30Viewer
 								"0x" + color32.ToString("X6") + "," +
 								CH_TYPE[(Int16)(trend_data.pen_inf[ix].type)] + "," +
 								trend_data.pen_inf[ix].ch_no + "," +
-								trend_data.pen_inf[ix].ch_name + "," +
+								CsvEvent.CsvField(trend_data.pen_inf[ix].ch_name) + "," +
 								/* on_name none */ "," +
 								/* off_name none */ "," +
 								/* scale_0 none */ "," +
@@ -211,7 +211,7 @@ namespace TR30Viewer
 								"0x" + color32.ToString("X6") + "," +
 								CH_TYPE[(Int16)(trend_data.pen_inf[ix].type)] + "," +
 								trend_data.pen_inf[ix].ch_no + "," +
-								trend_data.pen_inf[ix].ch_name + "," +
+								CsvEvent.CsvField(trend_data.pen_inf[ix].ch_name) + "," +
 								/* on_name none */ "," +
 								/* off_name none */ "," +
 								/* scale_0 none */ "," +
@@ -233,7 +233,9 @@ namespace TR30Viewer
 					res_db.GetText(MY_NAME, "18") + "," +
 					res_db.GetText(MY_NAME, "19") + ",";
 				for (ix = 0; ix < trend_data.head.pen_num; ix++) {
-					ln += trend_data.pen_inf[ix].ch_name;
+					// Unused pens get no column, as in the sample rows below.
+					if (trend_data.pen_inf[ix].type == TR30Viewer.CH_TYPE.CH_TYPE_NONE) continue;
+					ln += CsvEvent.CsvField(trend_data.pen_inf[ix].ch_name);
 					if ((ix + 1) < trend_data.head.pen_num) {
 						ln += ",";
 					}
@@ -241,7 +243,9 @@ namespace TR30Viewer
 				fs.WriteLine(ln);
 				ln = ",,,,";
 				for (ix = 0; ix < trend_data.head.pen_num; ix++) {
-					ln += trend_data.pen_inf[ix].ch_comment;
+					// Unused pens get no column, as in the sample rows below.
+					if (trend_data.pen_inf[ix].type == TR30Viewer.CH_TYPE.CH_TYPE_NONE) continue;
+					ln += CsvEvent.CsvField(trend_data.pen_inf[ix].ch_comment);
 					if ((ix + 1) < trend_data.head.pen_num) {
 						ln += ",";
 					}
@@ -296,6 +300,11 @@ namespace TR30Viewer
 								MessageBoxButtons.OK,
 								MessageBoxIcon.Hand);
 				return false;
+			} finally {
+				// Closes the file after an error too; a second close does nothing.
+				if (fs != null) {
+					fs.Close();
+				}
 			}
 			return true;
 		}

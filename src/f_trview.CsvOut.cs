@@ -89,9 +89,9 @@ namespace TR30Viewer {
                             out_string = "";
                             break;
                     }
-                    fields.Add(trend_data.event_lst[i].ch_name.ToString());
-                    fields.Add(trend_data.event_lst[i].ch_comment.ToString());
-                    fields.Add(trend_data.event_lst[i].message.ToString());
+                    fields.Add(CsvField(trend_data.event_lst[i].ch_name.ToString()));
+                    fields.Add(CsvField(trend_data.event_lst[i].ch_comment.ToString()));
+                    fields.Add(CsvField(trend_data.event_lst[i].message.ToString()));
                     fields.Add(trend_data.event_lst[i].event_no.ToString());
                     uint t = trend_data.CnvRgb32(trend_data.event_lst[i].eve_color);
                     // Written as hex with at least six digits, e.g. 16744448 becomes 0xFF8000.
@@ -122,6 +122,17 @@ namespace TR30Viewer {
             }
         }
          
+        /// <summary>
+        /// A text holding a comma, quote or line break is put in quotes, its quotes doubled, so it
+        /// stays one cell: a,"b" becomes "a,""b""".
+        /// </summary>
+        public static string CsvField(string text) {
+            if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0) {
+                return text;
+            }
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
+        }
+
         public enum DATA_TYPE :int {
             DATA_TYPE_DEFAULT   = 0,                    // データのタイプ　規定値
             DATA_TYPE_ACTUAL    = 1,                    // データのタイプ　実測値

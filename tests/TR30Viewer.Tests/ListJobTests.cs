@@ -102,6 +102,8 @@ namespace TR30Viewer.Tests
         {
             FormParent parent = Helpers.StartWith(Helpers.Data("many.TRD"));
             trd.comment_lst[3].comment = "";          // a deleted comment
+            trd.comment_lst[1].comment = "Valve \"B\", closed";
+            trd.event_lst[1].message = "Pump start, \"auto\"";
             string events = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             string comments = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             Helpers.Call(parent, "ShowEvent");
@@ -113,10 +115,12 @@ namespace TR30Viewer.Tests
             Assert.Equal("Events,40", lines[3]);
             Assert.Equal(",Date,Time,ms,CH name,CH comment,Event,No.,Status", lines[5]);
             Assert.Equal(",2026/03/01,08:00:14,000,Temp1,Boiler temp,High alarm,1,0xFF0000", lines[6]);
+            Assert.EndsWith(",\"Pump start, \"\"auto\"\"\",2,0x008000", lines[7]);
             Assert.Equal(46, lines.Length);
             lines = File.ReadAllLines(comments);
             Assert.Equal("Comments,29", lines[3]);
             Assert.Equal(",2026/03/01,08:00:00,000,Start of test,0x000080", lines[6]);
+            Assert.EndsWith(",\"Valve \"\"B\"\", closed\",0x000080", lines[7]);
             Assert.DoesNotContain(lines, l => l.Contains("Note 4"));
             Assert.Equal(35, lines.Length);
         }

@@ -177,6 +177,25 @@ namespace TR30Viewer.Tests
             Assert.Equal(",Date,Time,ms,Temp1,Press1,Pump,Flow", lines[13]);
             Assert.Equal(",2026/03/01,08:09:59,000,48.4,9.95,RUN,55.0", lines.Last());
             Assert.Equal(15 + 600, lines.Length);
+
+            // a name with a comma stays one cell; an unused pen has no column in the names row,
+            // as in the sample rows
+            trd.pen_inf[0].ch_name = "Temp,1";
+            trd.pen_inf[1].type = CH_TYPE.CH_TYPE_NONE;
+            path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            Helpers.AnswerMessageBoxes(() => Helpers.AnswerFileDialog(path, () => Helpers.Call(parent, "saveCsvProc")));
+            lines = File.ReadAllLines(path);
+            Assert.Equal(",Date,Time,ms,\"Temp,1\",Pump,Flow", lines[12]);
+            Assert.Equal(",,,,Boiler temp,Feed pump,Feed flow", lines[13]);
+            Assert.Equal(",2026/03/01,08:09:59,000,48.4,RUN,55.0", lines.Last());
+
+            // an error after the file is opened shows its message and leaves the file closed
+            trd.head.speed = (SAMPLE_SPEED)99;
+            path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            msg = Helpers.AnswerMessageBoxes(() =>
+                Helpers.AnswerFileDialog(path, () => Helpers.Call(parent, "saveCsvProc")));
+            Assert.Contains("An error occurred.", msg);
+            File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         }
     }
 }
