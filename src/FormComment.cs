@@ -367,10 +367,9 @@ namespace TR30Viewer
                 byte From, To;
                 switch( dlg.PrintType ) {
                     case FormPrintComment.PRINT_TYPE.PRINT_TYPE_ALL  :
-                        // Count() includes comments whose text was cleared by a delete, so the
-                        // page count can be higher than the number of rows the grid actually
-                        // prints.
-                        sample_num = t_data.comment_lst.Count();
+                        // Comments whose text was cleared by a delete are not in the grid, so
+                        // they are not counted.
+                        sample_num = t_data.comment_lst.Count(c => c.comment.ToString() != "");
                         view_pages = (Int32)Math.Ceiling((double)sample_num / (double)max_row);
                         from = t_data.comment_lst[t_data.comment_lst.Count() - 1].time;
                         to = t_data.comment_lst[0].time;
@@ -454,9 +453,11 @@ namespace TR30Viewer
                 print_inf.comp_start_index = 0 ; 
 
                 dlg.Close() ;
+                dlg.Dispose() ;
             }
             else {
                 dlg.Close() ;
+                dlg.Dispose() ;
                 return false ;
             }
             return true ;
@@ -482,12 +483,12 @@ namespace TR30Viewer
                 iRow = 0;
 
                 // Current-page printing starts from the first row visible in the grid instead of
-                // row 0; FirstDisplayedCell is read only when rows exist, because with no rows it
-                // is null.
+                // row 0, or from row 0 when no row is shown (Mono's FirstDisplayedCell stays null
+                // while scrolling).
                 if (print_inf.type == PRINT_TYPE.PRINT_TYPE_CURRENT_PAGE)
                 {
                     if (dataGridView1.Rows.Count != 0)
-                        iRow = dataGridView1.FirstDisplayedCell.RowIndex;
+                        iRow = Math.Max(0, dataGridView1.Rows.GetFirstRow(DataGridViewElementStates.Displayed));
                 }
 
                 iPageCount = 0;
@@ -532,6 +533,7 @@ namespace TR30Viewer
             ppd.ShowDialog();
             print_cs.print_document.PrintController = controller;   // Mono leaves its preview controller in the document
             ppd.Close() ;
+            ppd.Dispose() ;
         }
 
         // 印刷イベントハンドラ
@@ -767,11 +769,9 @@ namespace TR30Viewer
                 }
                 else
                 {
-                    // 変数とフラグを初期化
+                    // 変数とフラグを初期化 (the preview window's Print starts again from here)
                     e.HasMorePages = false;
-                    iRow = 0;
-                    bNewPage = true;
-                    bFirstPage = true;
+                    comment_print_init();
                 }
             }
             catch (Exception er)

@@ -722,11 +722,13 @@ namespace TR30Viewer
                 // Closing the dialog after reading its properties. Every value needed later is
                 // copied into print_inf or the print class above.
                 formPrintOption.Close();
+                formPrintOption.Dispose();
 
             }
             else
             {
                 formPrintOption.Close();
+                formPrintOption.Dispose();
                 return false;
             }
             // 上記までプリンタダイアログのセットアップ
@@ -763,9 +765,9 @@ namespace TR30Viewer
                     // データが有るときのみ
                     if (dataGridView1.Rows.Count != 0)
                     {
-                        // FirstDisplayedCell is null when no cell is visible, for example when the
-                        // form is minimised. The row-count check does not cover that case.
-                        iRow = dataGridView1.FirstDisplayedCell.RowIndex;
+                        // The first row shown, row 0 when none is (Mono's FirstDisplayedCell stays
+                        // null while scrolling).
+                        iRow = Math.Max(0, dataGridView1.Rows.GetFirstRow(DataGridViewElementStates.Displayed));
                     }
                 }
                 else
@@ -809,11 +811,12 @@ namespace TR30Viewer
             print_prev.StartPosition = FormStartPosition.CenterScreen;
             print_prev.SetBounds(0, 0, 800, 800);
             print_prev.Document = print_cs.print_document;
-            // The preview calls PrintPage for every page. On the last page the handler resets iRow
-            // and the page flags, so printing from the preview starts over from row 0.
+            // The preview calls PrintPage for every page. On the last page the handler initialises
+            // the print again, so printing from the preview repeats the previewed pages.
             PrintController controller = print_cs.print_document.PrintController;
             print_prev.ShowDialog();
             print_cs.print_document.PrintController = controller;   // Mono leaves its preview controller in the document
+            print_prev.Dispose();
         }
 
         //e.PageSettingsのPaperSizeには用紙の幅（Width）と高さ（Height）が入っています。
@@ -1096,10 +1099,8 @@ namespace TR30Viewer
                 {
                     e.HasMorePages = false;
 
-                    // 次回印刷のための初期化処理
-                    iRow = 0;
-                    bNewPage = true;
-                    bFirstPage = true;
+                    // 次回印刷のための初期化処理 (the preview window's Print starts again from here)
+                    event_print_init();
                 }
             }
             catch (Exception ex)

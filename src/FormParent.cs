@@ -528,6 +528,7 @@ namespace TR30Viewer
                     printform.Close();                     // 印刷プレビュー表示が完了したらTrend画像のプレビューのwindowは閉ｼる 
                 }
                 pform.Close();
+                pform.Dispose();
             }
             else if (this.ActiveMdiChild.Name == "FormEvent")
             {
@@ -620,6 +621,7 @@ namespace TR30Viewer
                     printform.Close();
                 }
                 pform.Close();
+                pform.Dispose();
             }
             else if (this.ActiveMdiChild.Name == "FormEvent")
             {

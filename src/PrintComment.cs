@@ -120,7 +120,7 @@ namespace TR30Viewer {
             //*************************
             string str;
             SizeF strsz;
-            Brush blkbrush = new SolidBrush(Color.Black);
+            Brush blkbrush = Brushes.Black;
 
             //-------------------------------------------------------------------
             // 印刷設定から現在プリンタのフォントサイズを取得する。
@@ -183,6 +183,7 @@ namespace TR30Viewer {
                 strsz = e.Graphics.MeasureString(print_add_inf.title_str, title_font);
                 e.Graphics.DrawString(print_add_inf.title_str, title_font, blkbrush,
                     e.PageSettings.Bounds.Width / 2 - strsz.Width / 2, top);
+                title_font.Dispose();
             }
 
             // Moves down a row only if the first row printed something. Otherwise the range line

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -67,6 +69,42 @@ namespace TR30Viewer.Tests
                 Assert.NotEqual(DialogResult.OK, f.DialogResult);
                 Assert.Equal("Print", Helpers.Ctrl<Button>(f, "button_ok").Text);
             }
+        }
+
+        static byte[] Png(Bitmap page)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                page.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                return ms.ToArray();
+            }
+        }
+
+        [Fact]
+        public void CurrentPagePrintAfterPreviewRepeatsThePreviewedPage()
+        {
+            FormParent parent = Helpers.StartWith(Helpers.Data("many.TRD"));
+            Helpers.Call(parent, "ShowEvent");
+            DataGridView grid = Helpers.Ctrl<DataGridView>(parent.formEvent, "dataGridView1");
+            grid.Refresh();
+            Helpers.Call(grid, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 100, -120));   // scrolled down
+            grid.Refresh();
+            int shown = grid.Rows.GetFirstRow(DataGridViewElementStates.Displayed);
+            Assert.True(shown > 0);
+            List<Bitmap> preview = null;
+            string msg = Helpers.AnswerMessageBoxes(() => preview = Helpers.PreviewWindowPages(() =>
+                Helpers.WithDialogs("FormPrintEvent", f =>
+                {
+                    Helpers.Ctrl<RadioButton>(f, "radio_current").Checked = true;
+                    Helpers.Ctrl<CheckBox>(f, "checkBox_date").Checked = false;     // the clock moves on
+                    Helpers.Ctrl<Button>(f, "button_ok").PerformClick();
+                }, () => Helpers.Call(parent, "printPreview"))));
+            Assert.Equal("", msg);
+            // the preview window's Print button prints the document again as the preview left it:
+            // the same rows from the one shown first, and the same page number
+            List<Bitmap> print = Helpers.Preview(PrintEvent.GetInstance.print_document);
+            Assert.Equal(Png(preview[0]), Png(print[0]));
+            Assert.Equal(shown, (int)Helpers.Field(parent.formEvent, "iRow"));     // where the next print starts
         }
     }
 }
