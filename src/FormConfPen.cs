@@ -461,8 +461,7 @@ namespace TR30Viewer
 		{
 			string str = val.ToString("F0");
 			int		a_int = 0;
-			int.TryParse(str, out a_int);
-			if ( (a_int < -10) || (a_int > 10)  )
+			if ( !int.TryParse(str, out a_int) || (a_int < -10) || (a_int > 10)  )
 			{
 				return false;
 			}
@@ -751,7 +750,7 @@ namespace TR30Viewer
 					}
 				}
 			}
-			for (i = 0; i < trend_data.head.pen_num; i++)
+			for (i = 0; i < grid_pen.RowCount; i++)
 			{
 				if (!pen_visible[i])
 				{

@@ -34,6 +34,8 @@ namespace TR30Viewer
 			for (i = 0; i < span_string.Count(); i++)
 				combo_span.Items.Add(span_string[i]);
 
+			// A saved span that this speed does not offer leaves the first span selected.
+			combo_span.SelectedIndex = 0;
 			for (i = 0; i < span_index.Count(); i++)
 				if (trend_data.trend_conf.span == span_index[i])
 					combo_span.SelectedIndex = i;
@@ -49,12 +51,11 @@ namespace TR30Viewer
 		{
 			ColorDialog cd = new ColorDialog();
 
-			cd.Color = trend_data.trend_conf.back_color;
+			cd.Color = button_color.BackColor;
 			if (cd.ShowDialog() == DialogResult.OK)
 			{
-				// Written to the shared settings at once, not held until OK is pressed.
-				trend_data.trend_conf.back_color = cd.Color;
-				button_color.BackColor = trend_data.trend_conf.back_color;
+				// Held on the button until OK stores it, as the other fields are.
+				button_color.BackColor = cd.Color;
 			}
 		}
 
@@ -100,6 +101,7 @@ namespace TR30Viewer
 
 			trend_data.trend_conf.event_disp = checkBox_event.Checked;
 			trend_data.trend_conf.comment_disp = checkBox_comment.Checked;
+			trend_data.trend_conf.back_color = button_color.BackColor;
 
 			trend_data.TrendFileDataEdit();
 			// Lets the caller tell OK from Cancel. A modal form closed without setting this

@@ -730,18 +730,19 @@ namespace TR30Viewer
         /// </summary>
         /// <param name="path">保存先パス</param>
         /// <param name="name">保存ファイル名</param>
-        private void saveProc(string path, string name)
+        /// <returns>true when the file was written</returns>
+        private bool saveProc(string path, string name)
         {
             if (!trd_file_close())
             {
-                return;
+                return false;
             }
 
             // FileMode.Create truncates an existing file, so the old contents are gone before
             // WriteTrendFile runs. The reading handle opened by open_sub was closed just above.
             if (!trend_file_open(path, FileMode.Create))
             {
-                return;
+                return false;
             }
 
             file_path = path;
@@ -758,7 +759,9 @@ namespace TR30Viewer
             catch (Exception e)
             {
                 MessageBox.Show(res_db.GetCommonMessage("msg5") + "\r\n" + e.Message, res_db.GetCommonMessage("msg3"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// 名前を付けて保存コマンド
@@ -779,9 +782,8 @@ namespace TR30Viewer
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 // The full path is passed as the display name, so after saveAs the title bar shows
-                // the whole path rather than just the file name.
-                saveProc(saveFileDialog1.FileName, saveFileDialog1.FileName);
-                return DialogResult.OK;
+                // the whole path rather than just the file name. A failed save reports Cancel.
+                return saveProc(saveFileDialog1.FileName, saveFileDialog1.FileName) ? DialogResult.OK : DialogResult.Cancel;
             }
             return DialogResult.Cancel;
         }
@@ -915,8 +917,8 @@ namespace TR30Viewer
                 if (result == DialogResult.Yes)
                 {
                     // Choosing Yes lets the pending action, such as an open or the closing of the
-                    // window, continue only if the save dialog returned OK. Cancelling that dialog
-                    // aborts the action.
+                    // window, continue only if the file was saved. Cancelling the save dialog or a
+                    // failed save aborts the action.
                     if (saveAs() == DialogResult.OK)
                         return true;
                     else

@@ -444,6 +444,9 @@ namespace TR30Viewer
             // (trkBar_trend_ValueChanged) then steps the track bar back by one.
             if (point_x < 0)
             {
+                picture_indicator.Image = m_bitmap_indicator;   // the old bitmap is disposed above
+                g.Dispose();
+                pen_indicator.Dispose();
                 return false;
             }
             g.DrawLine(pen_indicator, point_x, 0, point_x, picture_base.Height);
@@ -1947,13 +1950,13 @@ namespace TR30Viewer
                 if (trend_data.trd[cnt].data[pen_index].datai != 0)
                 {
                     SolidBrush brush = new SolidBrush(pen_color);
-                    g.FillRectangle(brush, x0, y_on + offset, 1, 1);
+                    g.FillRectangle(brush, x0, y_on, 1, 1);
                     brush.Dispose();
                 }
                 else
                 {
                     SolidBrush brush = new SolidBrush(pen_color);
-                    g.FillRectangle(brush, x0, y_off + offset, 1, 1);
+                    g.FillRectangle(brush, x0, y_off, 1, 1);
                     brush.Dispose();
                 }
             }
@@ -2123,7 +2126,7 @@ namespace TR30Viewer
                 }
                 y0 = GetYPos(data0, pitch_scale) + offset;
                 SolidBrush brush = new SolidBrush(pen_color);
-                g.FillRectangle(brush, x0, y0 + offset, 1, 1);
+                g.FillRectangle(brush, x0, y0, 1, 1);
                 brush.Dispose();
             }
             else if (cnt > 0)
@@ -2279,7 +2282,7 @@ namespace TR30Viewer
                     _scale);
                 y0 = GetYPos(data0, pitch_scale) + offset;
                 SolidBrush brush = new SolidBrush(pen_color);
-                g.FillRectangle(brush, x0, y0 + offset, 1, 1);
+                g.FillRectangle(brush, x0, y0, 1, 1);
                 brush.Dispose();
             }
             else if (cnt > 0)
@@ -2410,7 +2413,7 @@ namespace TR30Viewer
             {
                 event_counter = trend_data.event_lst.Count - 1;
                 base_up_side = PictureBaseWidthDraw();
-                while (trend_data.event_lst[event_counter].pos >= trend_data.head.sample_num)
+                while (event_counter >= 0 && trend_data.event_lst[event_counter].pos >= trend_data.head.sample_num)
                 {
                     str = trend_data.event_lst[event_counter].message;
                     SolidBrush brush = new SolidBrush(trend_data.event_lst[event_counter].eve_color);

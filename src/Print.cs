@@ -230,7 +230,7 @@ namespace TR30Viewer
             SizeF sizeF;
 
             // 印字ブラシ
-            Brush b = new SolidBrush(Color.Black);
+            Brush b = Brushes.Black;
 
             // 行サイズ取得用ダミー文字列
             SizeF dummy_sizeF = e.Graphics.MeasureString("DUMMY", this.print_default_font);
@@ -328,6 +328,7 @@ namespace TR30Viewer
                     b,
                     e.PageSettings.Bounds.Width / 2 - sizeF.Width / 2,
                     y);
+                title_font.Dispose();
             }
 
             // 次の行へ

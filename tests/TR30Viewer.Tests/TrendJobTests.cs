@@ -20,6 +20,14 @@ namespace TR30Viewer.Tests
             Assert.False(trd.trend_conf.event_disp);
             Assert.False(trd.trend_conf.comment_disp);
             Assert.True(trd.IsEdit);
+
+            // events stamped at or after the last sample stack at the right edge of the newest view
+            foreach (EventData ev in trd.event_lst)
+            {
+                ev.pos = (int)trd.head.sample_num;
+            }
+            Helpers.Call(parent, "toolStripButton_event_Click_1", null, EventArgs.Empty);
+            Assert.True(trd.trend_conf.event_disp);
         }
 
         [Fact]
@@ -44,6 +52,17 @@ namespace TR30Viewer.Tests
             Assert.Equal(150, trd.trend_conf.scale_size);
             Assert.Equal(SPAN.SPAN_10_M, trd.trend_conf.span);
             Assert.Equal(600, trd.trend_conf.prot_num);
+
+            // a saved span that this speed does not offer: the dialog opens on the first span
+            trd.trend_conf.span = SPAN.SPAN_500_MS;
+            int shown = -1;
+            msg = Helpers.AnswerMessageBoxes(() => Helpers.WithDialogs("FormConfTrend", f =>
+            {
+                shown = Helpers.Ctrl<ComboBox>(f, "combo_span").SelectedIndex;
+                Helpers.Ctrl<Button>(f, "button_cancel").PerformClick();
+            }, () => Helpers.Call(parent, "toolStripButton_trend_set_Click", null, EventArgs.Empty)), DialogResult.Cancel);
+            Assert.Equal("", msg);
+            Assert.Equal(0, shown);
         }
 
         [Fact]
@@ -87,6 +106,17 @@ namespace TR30Viewer.Tests
             {
                 ConfCompare.GetInstance.InitConfCompare();
             }
+
+            // the last pen's channel was not found, so it has no row: the dialog still opens
+            trd.pen_inf[3].type = CH_TYPE.CH_TYPE_NONE;
+            bool opened = false;
+            msg = Helpers.AnswerMessageBoxes(() => Helpers.WithDialogs("FormConfPen", f =>
+            {
+                opened = true;
+                Helpers.Ctrl<Button>(f, "button_cancel").PerformClick();
+            }, () => Helpers.Call(parent, "toolStripButton_pen_set_Click", null, EventArgs.Empty)), DialogResult.Cancel);
+            Assert.Equal("", msg);
+            Assert.True(opened);
         }
 
         [Fact]
@@ -160,6 +190,18 @@ namespace TR30Viewer.Tests
             Assert.False(trd.pen_conf[1].visible);
             Assert.Contains(trd.comment_lst, x => x.comment == "Saved text");
             Assert.Equal(600, trd.trd.Length);
+
+            // Yes to the save question: a save that fails stops the open or close that asked
+            trd.TrendFileDataEdit();
+            string locked = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".TRD");
+            bool go_on = true;
+            using (File.Open(locked, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                msg = Helpers.AnswerMessageBoxes(() => Helpers.AnswerFileDialog(locked,
+                    () => go_on = (bool)Helpers.Call(parent, "TrendSaveCheck")), DialogResult.Yes);
+            }
+            Assert.Contains("An error occurred.", msg);
+            Assert.False(go_on);
         }
 
         [Fact]
