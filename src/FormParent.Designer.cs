@@ -43,13 +43,13 @@ namespace TR30Viewer
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.viewTrendToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.viewEvnetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewEventToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewCommentToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.setTrendToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setPenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setEventToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.setComementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setCommentToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CtrlMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.CtrlRegCommentTrendToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ctrlCommentEditToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -202,7 +202,7 @@ namespace TR30Viewer
             // 
             this.viewMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.viewTrendToolStripMenuItem,
-            this.viewEvnetToolStripMenuItem,
+            this.viewEventToolStripMenuItem,
             this.viewCommentToolStripMenuItem});
             this.viewMenu.Name = "viewMenu";
             this.viewMenu.Size = new System.Drawing.Size(84, 22);
@@ -217,13 +217,13 @@ namespace TR30Viewer
             this.viewTrendToolStripMenuItem.Text = "11_トレンド画面 (&T)";
             this.viewTrendToolStripMenuItem.Click += new System.EventHandler(this.viewTrendToolStripMenuItem_Click);
             // 
-            // viewEvnetToolStripMenuItem
+            // viewEventToolStripMenuItem
             // 
-            this.viewEvnetToolStripMenuItem.Name = "viewEvnetToolStripMenuItem";
-            this.viewEvnetToolStripMenuItem.Size = new System.Drawing.Size(191, 22);
-            this.viewEvnetToolStripMenuItem.Tag = "12";
-            this.viewEvnetToolStripMenuItem.Text = "12_イベント画面(&E)";
-            this.viewEvnetToolStripMenuItem.Click += new System.EventHandler(this.viewEvnetToolStripMenuItem_Click);
+            this.viewEventToolStripMenuItem.Name = "viewEventToolStripMenuItem";
+            this.viewEventToolStripMenuItem.Size = new System.Drawing.Size(191, 22);
+            this.viewEventToolStripMenuItem.Tag = "12";
+            this.viewEventToolStripMenuItem.Text = "12_イベント画面(&E)";
+            this.viewEventToolStripMenuItem.Click += new System.EventHandler(this.viewEventToolStripMenuItem_Click);
             // 
             // viewCommentToolStripMenuItem
             // 
@@ -239,7 +239,7 @@ namespace TR30Viewer
             this.setTrendToolStripMenuItem,
             this.setPenToolStripMenuItem,
             this.setEventToolStripMenuItem,
-            this.setComementToolStripMenuItem});
+            this.setCommentToolStripMenuItem});
             this.setMenu.Name = "setMenu";
             this.setMenu.Size = new System.Drawing.Size(83, 22);
             this.setMenu.Tag = "20";
@@ -270,13 +270,13 @@ namespace TR30Viewer
             this.setEventToolStripMenuItem.Text = "23_イベント設定(&E)";
             this.setEventToolStripMenuItem.Click += new System.EventHandler(this.setEventToolStripMenuItem_Click);
             // 
-            // setComementToolStripMenuItem
+            // setCommentToolStripMenuItem
             // 
-            this.setComementToolStripMenuItem.Name = "setComementToolStripMenuItem";
-            this.setComementToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
-            this.setComementToolStripMenuItem.Tag = "24";
-            this.setComementToolStripMenuItem.Text = "24_コメント設定(&C)";
-            this.setComementToolStripMenuItem.Click += new System.EventHandler(this.setComementToolStripMenuItem_Click);
+            this.setCommentToolStripMenuItem.Name = "setCommentToolStripMenuItem";
+            this.setCommentToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
+            this.setCommentToolStripMenuItem.Tag = "24";
+            this.setCommentToolStripMenuItem.Text = "24_コメント設定(&C)";
+            this.setCommentToolStripMenuItem.Click += new System.EventHandler(this.setCommentToolStripMenuItem_Click);
             // 
             // CtrlMenu
             // 
@@ -682,12 +682,12 @@ namespace TR30Viewer
         private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewTrendToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem viewEvnetToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewEventToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewCommentToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setTrendToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setPenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setEventToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem setComementToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setCommentToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;

@@ -192,11 +192,11 @@ namespace TR30Viewer
             UpdateToolBar();
         }
         /// <summary>
-        /// "viewEvnetToolStripMenuItem"選択時ハンドラー
+        /// "viewEventToolStripMenuItem"選択時ハンドラー
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void viewEvnetToolStripMenuItem_Click(object sender, EventArgs e)
+        private void viewEventToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowEvent();
         }
@@ -953,7 +953,7 @@ namespace TR30Viewer
                 {
                     this.viewMenu.Enabled = true;
                     this.viewTrendToolStripMenuItem.Enabled = false;
-                    this.viewEvnetToolStripMenuItem.Enabled = true;
+                    this.viewEventToolStripMenuItem.Enabled = true;
                     this.viewCommentToolStripMenuItem.Enabled = true;
                     this.setMenu.Enabled = true;
                     this.setPenToolStripMenuItem.Enabled = true;
@@ -969,7 +969,7 @@ namespace TR30Viewer
                     }
                     this.setPenToolStripMenuItem.Enabled = true;
                     this.setEventToolStripMenuItem.Enabled = false;
-                    this.setComementToolStripMenuItem.Enabled = false;
+                    this.setCommentToolStripMenuItem.Enabled = false;
                     this.CtrlMenu.Enabled = true;
                     // A comment can only be inserted when the trend has at least one sample.
                     if (this.trend_data.head.sample_num > 0)
@@ -996,31 +996,31 @@ namespace TR30Viewer
                 {
                     this.viewMenu.Enabled = true;
                     this.viewTrendToolStripMenuItem.Enabled = true;
-                    this.viewEvnetToolStripMenuItem.Enabled = false;
+                    this.viewEventToolStripMenuItem.Enabled = false;
                     this.viewCommentToolStripMenuItem.Enabled = true;
                     this.setMenu.Enabled = true;
                     this.setTrendToolStripMenuItem.Enabled = false;
                     this.setPenToolStripMenuItem.Enabled = false;
                     this.setEventToolStripMenuItem.Enabled = true;
-                    this.setComementToolStripMenuItem.Enabled = false;
+                    this.setCommentToolStripMenuItem.Enabled = false;
                     this.CtrlMenu.Enabled = true;
                     this.CtrlRegCommentTrendToolStripMenuItem.Enabled = false;
                     this.ctrlCommentEditToolStripMenuItem.Enabled = false;
                     this.ctrlCommentDelToolStripMenuItem.Enabled = false;
                     this.ctrlTrendJumpToolStripMenuItem.Enabled = true;
-                    SelectCheckedItem("viewEvnetToolStripMenuItem");
+                    SelectCheckedItem("viewEventToolStripMenuItem");
                 }
                 else
                 {
                     this.viewMenu.Enabled = true;
                     this.viewTrendToolStripMenuItem.Enabled = true;
-                    this.viewEvnetToolStripMenuItem.Enabled = true;
+                    this.viewEventToolStripMenuItem.Enabled = true;
                     this.viewCommentToolStripMenuItem.Enabled = false;
                     this.setMenu.Enabled = true;
                     this.setTrendToolStripMenuItem.Enabled = false;
                     this.setPenToolStripMenuItem.Enabled = false;
                     this.setEventToolStripMenuItem.Enabled = false;
-                    this.setComementToolStripMenuItem.Enabled = true;
+                    this.setCommentToolStripMenuItem.Enabled = true;
                     this.CtrlMenu.Enabled = true;
                     this.CtrlRegCommentTrendToolStripMenuItem.Enabled = false;
                     this.ctrlCommentEditToolStripMenuItem.Enabled = true;
@@ -1283,7 +1283,7 @@ namespace TR30Viewer
         /// <summary>
         /// イベント設定画面を表示する
         /// </summary>
-        private void setEevnet()
+        private void setEvent()
         {
             FormConfEvent ev_form = new FormConfEvent();
             // The dialog is centered on this form and disposed after it closes.
@@ -1298,7 +1298,7 @@ namespace TR30Viewer
         /// <param name="e"></param>
         private void setEventToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            setEevnet();
+            setEvent();
         }
         /// <summary>
         /// コメント設定画面を表示する
@@ -1311,11 +1311,11 @@ namespace TR30Viewer
             cf_form.Dispose();
         }
         /// <summary>
-        /// "setComementToolStripMenuItem"選択時ハンドラー
+        /// "setCommentToolStripMenuItem"選択時ハンドラー
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void setComementToolStripMenuItem_Click(object sender, EventArgs e)
+        private void setCommentToolStripMenuItem_Click(object sender, EventArgs e)
         {
             setComment();
         }
@@ -1475,7 +1475,7 @@ namespace TR30Viewer
 
         private void toolStripButton_event_set_Click(object sender, EventArgs e)
         {
-            setEevnet();
+            setEvent();
         }
 
         private void toolStripButton_comment_set_Click(object sender, EventArgs e)

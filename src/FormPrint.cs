@@ -50,7 +50,7 @@ namespace TR30Viewer
             combo_title_size.SelectedIndex = 0;
         }
 
-        public PRINT_TYPE PrintTyep
+        public PRINT_TYPE PrintType
         {
             get
             {
@@ -166,9 +166,9 @@ namespace TR30Viewer
             return Print.GetInstance.ShowPageSetupDialog();
         }
 
-        protected virtual DialogResult ShowPrintDaialog()
+        protected virtual DialogResult ShowPrintDialog()
         {
-            return Print.GetInstance.ShowPrintDaialog();
+            return Print.GetInstance.ShowPrintDialog();
         }
 
         private void button_page_setup_Click(object sender, EventArgs e)
@@ -178,7 +178,7 @@ namespace TR30Viewer
 
         private void button_printer_Click(object sender, EventArgs e)
         {
-            ShowPrintDaialog();
+            ShowPrintDialog();
         }
 
         private void button_ok_Click(object sender, EventArgs e)

@@ -20,9 +20,9 @@ namespace TR30Viewer
             return PrintComment.GetInstance.ShowPageSetupDialog();
         }
 
-        protected override DialogResult ShowPrintDaialog()
+        protected override DialogResult ShowPrintDialog()
         {
-            return PrintComment.GetInstance.ShowPrintDaialog();
+            return PrintComment.GetInstance.ShowPrintDialog();
         }
     }
 }

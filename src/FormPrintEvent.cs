@@ -9,7 +9,7 @@ namespace TR30Viewer
     /// </summary>
     public class FormPrintEvent : FormPrint
     {
-        // 値はTrendFileData.2.csのPRINT_TYPEと同じであること（呼び出し側で数値のままキャストする）
+        // 値はTrendFileFormat.csのPRINT_TYPEと同じであること（呼び出し側で数値のままキャストする）
         public enum PRINT_TYPE
         {
             PRINT_TYPE_ALL = 0,
@@ -24,9 +24,9 @@ namespace TR30Viewer
             HidePageAndSpan();
         }
 
-        public PRINT_TYPE PrintType
+        public new PRINT_TYPE PrintType
         {
-            get { return (PRINT_TYPE)PrintTyep; }
+            get { return (PRINT_TYPE)base.PrintType; }
         }
 
         protected override DialogResult ShowPageSetupDialog()
@@ -34,9 +34,9 @@ namespace TR30Viewer
             return PrintEvent.GetInstance.ShowPageSetupDialog();
         }
 
-        protected override DialogResult ShowPrintDaialog()
+        protected override DialogResult ShowPrintDialog()
         {
-            return PrintEvent.GetInstance.ShowPrintDaialog();
+            return PrintEvent.GetInstance.ShowPrintDialog();
         }
     }
 }

@@ -799,7 +799,7 @@ namespace TR30Viewer
                 fnt_size[row_index] = fnt_size_digital;
                 while (fnt_size[row_index] > 2) {
                     if (grid_digital.Columns[col_index].Width - 5 >
-                        MeasureTextWith(grid_digital[col_index, row_index].Value.ToString(),
+                        MeasureTextWidth(grid_digital[col_index, row_index].Value.ToString(),
                         fnt_size[row_index])) {
                         break;
                     }
@@ -831,7 +831,7 @@ namespace TR30Viewer
         /// Measures by drawing into a scratch bitmap with NoPadding, so the width matches
         /// TextRenderer output used by the grid.
         /// </summary>
-        private int MeasureTextWith(string str, float fnt_size) {
+        private int MeasureTextWidth(string str, float fnt_size) {
             Bitmap bmp = new Bitmap(100, 50);
             Graphics g = Graphics.FromImage(bmp);
             System.Drawing.Font fnt = new Font(grid_digital.Font.Name, fnt_size);
@@ -1160,7 +1160,7 @@ namespace TR30Viewer
                 fnt_size_unit_print = label_unit1.Font.Size;
                 while (fnt_size_unit_print > 2) {
                     if (label_unit1.Width - 1 >
-                        MeasureTextWith(label_unit1.Text.ToString(), fnt_size_unit_print)) {
+                        MeasureTextWidth(label_unit1.Text.ToString(), fnt_size_unit_print)) {
                         break;
                     }
                     fnt_size_unit_print -= 0.5f;
@@ -2724,7 +2724,7 @@ namespace TR30Viewer
             int start, sample_num;
             int page;
 
-            switch (form_print.PrintTyep)
+            switch (form_print.PrintType)
             {
                 case PRINT_TYPE.PRINT_TYPE_ALL:
                 case PRINT_TYPE.PRINT_TYPE_PAGE:
@@ -2809,7 +2809,7 @@ namespace TR30Viewer
                 print_cs.print_document.PrinterSettings.MinimumPage;
             print_cs.print_document.PrinterSettings.ToPage =
                 print_cs.print_document.PrinterSettings.MaximumPage;
-            if (form_print.PrintTyep == PRINT_TYPE.PRINT_TYPE_CURRENT_PAGE) {
+            if (form_print.PrintType == PRINT_TYPE.PRINT_TYPE_CURRENT_PAGE) {
                 print_inf.span = trend_data.trend_conf.span;
                 print_inf.prot_num = trend_data.trend_conf.prot_num;
                 print_inf.opt_event = trend_data.trend_conf.event_disp;
@@ -2820,7 +2820,7 @@ namespace TR30Viewer
                 print_inf.opt_event = form_print.Event;
                 print_inf.opt_comment = form_print.Comment;
             }
-            print_inf.type = form_print.PrintTyep;
+            print_inf.type = form_print.PrintType;
             print_inf.start = start;
             print_inf.sample_num = sample_num;
             print_inf.current_index = 0;

@@ -134,7 +134,7 @@ namespace TR30Viewer
         /// <summary>
         /// 印刷ダイアログを表示する
         /// </summary>
-        public DialogResult ShowPrintDaialog()
+        public DialogResult ShowPrintDialog()
         {
             return this.pdlg.ShowDialog();
         }

@@ -62,7 +62,7 @@ namespace TR30Viewer {
             return page_setup_dlg.ShowDialog();
         }
         // 印刷設定ダイアログ表示
-        public DialogResult ShowPrintDaialog() {
+        public DialogResult ShowPrintDialog() {
             return pdlg.ShowDialog();
         }
         //*************************************************

@@ -381,7 +381,7 @@ namespace TR30Viewer
 		/// <param name="cmb">コンボボックスハンドル</param>
 		/// <param name="index">アイテムのindex</param>
 		/// <returns>アイテムの幅</returns>
-		private int MeasureTextWith(ComboBox cmb, int index)
+		private int MeasureTextWidth(ComboBox cmb, int index)
 		{
 			// 見た目はdrawしないけど。。
 			Bitmap b = new Bitmap(100, 50);
@@ -406,7 +406,7 @@ namespace TR30Viewer
 			{
 				// Adds a 10 px margin per item. The drop-down is only widened, never narrowed
 				// below its current width.
-				int length = MeasureTextWith(cmb, i) + 10; // 手前に余白をつける
+				int length = MeasureTextWidth(cmb, i) + 10; // 手前に余白をつける
 				if (max < length)
 				{
 					max = length;

@@ -249,7 +249,7 @@ namespace TR30Viewer
                 pen_inf[i].disp_scale_0 = pin.disp_scale_0;
                 pen_inf[i].pen_color = CnvColorObj(pin.pen_color);
                 
-                if ((short)pin.pen_tick != 0)
+                if ((short)pin.pen_thick != 0)
                 {
                     pen_inf[i].pen_thick = true;
                 }
@@ -280,7 +280,7 @@ namespace TR30Viewer
         /// サンプリングデータ read
         /// </summary>
         /// <param name="br"></param>
-        private void ReadSampringData(BinaryReader br)
+        private void ReadSamplingData(BinaryReader br)
         {
             int i, j;
             StrTrendDate trd_td = new StrTrendDate();
@@ -534,7 +534,7 @@ namespace TR30Viewer
             this.ReadTrdFileHead(br);
             this.ReadHead(br);
             this.ReadPenInf(br);
-            this.ReadSampringData(br);
+            this.ReadSamplingData(br);
             this.ReadEventData(br);
             this.ReadCommentData(br);
 
@@ -712,11 +712,11 @@ namespace TR30Viewer
 
                 if (pen_inf[i].pen_thick)
                 {
-                    pin.pen_tick = FUNCTION.ACTIVE;
+                    pin.pen_thick = FUNCTION.ACTIVE;
                 }
                 else
                 {
-                    pin.pen_tick = FUNCTION.INVALID;
+                    pin.pen_thick = FUNCTION.INVALID;
                 }
 
                 buf = Encoding.UTF8.GetBytes(pen_inf[i].unit);

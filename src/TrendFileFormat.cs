@@ -263,7 +263,7 @@ namespace TR30Viewer
         public double disp_scale_100;		//!< 100%値
         public double disp_scale_0;			//!< 0%値
         public UInt32 pen_color;		//!< グラフ描画色
-        public FUNCTION pen_tick;	//!< 表示
+        public FUNCTION pen_thick;	//!< 太線
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 25)]
         public byte[] unit;		//!< 単位
     };

@@ -43,7 +43,7 @@ namespace TR30Viewer.Tests
                     Helpers.Ctrl<Button>(f, "button_color1").BackColor = Color.Yellow;
                     Helpers.Ctrl<Button>(f, "button_color2").BackColor = Color.Cyan;
                     Helpers.Ctrl<Button>(f, "button_ok").PerformClick();
-                }, () => Helpers.Call(parent, name == "FormConfEvent" ? "setEevnet" : "setComment"));
+                }, () => Helpers.Call(parent, name == "FormConfEvent" ? "setEvent" : "setComment"));
             }
             Assert.Equal(Color.Yellow, Grid(parent.formEvent).RowsDefaultCellStyle.BackColor);
             Assert.Equal(Color.Cyan, Grid(parent.formComment).AlternatingRowsDefaultCellStyle.BackColor);
