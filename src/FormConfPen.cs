@@ -733,7 +733,7 @@ namespace TR30Viewer
 					on_count += 1;
 					// The count stops at 32 because reaching the limit is enough to decide the
 					// lock.
-					if (on_count >= 32)
+					if (on_count >= Constants.PEN_DISP_MAX)
 					{
 						// The warning appears only if the boxes were already locked before this
 						// click, meaning the user tried to tick a locked box. It does not appear

@@ -1232,7 +1232,7 @@ namespace TR30Viewer
             byte n_dst = 0;
             // At most 1000 comments are allowed. Once that many exist, insertion is refused before
             // a position is requested.
-            if (this.trend_data.comment_lst.Count >= 1000)
+            if (this.trend_data.comment_lst.Count >= Constants.TRD_COMMENT_MAX)
             {
                 MessageBox.Show(res_db.GetMessage(this.Tag.ToString(), "msg7"), res_db.GetCommonMessage("msg3"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

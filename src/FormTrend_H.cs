@@ -926,7 +926,7 @@ namespace TR30Viewer
                 if (trend_data.pen_conf[i].visible)
                 {
                     active_num++;
-                    if (active_num >= 32)   //PEN_MAX（32）
+                    if (active_num >= Constants.PEN_DISP_MAX)
                     {
                         // The message shows only when the limit was already reached before this
                         // change. The first time the limit is hit, the boxes are simply locked.

@@ -123,7 +123,7 @@ namespace TR30Viewer
 
             // The first field must hold this fixed signature, otherwise the file is refused before
             // anything else is read.
-            if (trd_fh.signature != 0xaaaa5555)
+            if (trd_fh.signature != Constants.TRD_HEAD_SIGNATURE)
             {
                 throw new Exception(res_db.GetMessage("TrendFileData", "msg1"));
             }
@@ -138,7 +138,7 @@ namespace TR30Viewer
 
             // Only this version carries the second pen block with fnc_exp and fnc_log; for every
             // other version its size is forced to 0.
-            if (this.trd_file_head.file_ver == 0x4e20)
+            if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_G)
             {
                 this.trd_file_head.sz_pen_inf2 = trd_fh.sz_pen_inf2;
             }
@@ -149,13 +149,13 @@ namespace TR30Viewer
 
             // The version decides how many page names the header holds: 8 or 30. Any other version
             // throws, so trd_page_num is always 8 or 30 after a successful read.
-            if (this.trd_file_head.file_ver == 1 || this.trd_file_head.file_ver == 0x2710)
+            if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1 || this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_N)
             {
-                this.trd_page_num = 8;
+                this.trd_page_num = Constants.TRD_PAGE_NUM_TR30_N;
             }
-            else if (this.trd_file_head.file_ver == 2 || this.trd_file_head.file_ver == 0x4e20)
+            else if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_2 || this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_G)
             {
-                this.trd_page_num = 30;
+                this.trd_page_num = Constants.TRD_PAGE_NUM_TR30_G;
             }
             else
             {
@@ -192,19 +192,19 @@ namespace TR30Viewer
             h.speed = trd_h.speed;
 
             // ペン数はサンプリングデータ1件あたりの格納数（120）以内
-            if ((long)h.pen_num < 0 || (long)h.pen_num > 120)
+            if (h.pen_num < 0 || h.pen_num > Constants.PEN_NUM_MAX)
             {
                 throw new Exception(res_db.GetMessage("TrendFileData", "msg1"));
             }
 
             // Each page name is a fixed 193-byte slot in trd_h.page; slot i starts at i * 193, so
             // slot 2 starts at byte 386.
-            byte[] page_name = new byte[193];
+            byte[] page_name = new byte[Constants.TRD_PAGENAME_SIZE];
             h.page_name = new string[this.trd_page_num];
 
             for (i = 0; i < this.trd_page_num; i++)
             {
-                Array.Copy(trd_h.page, i * 193, page_name, 0, 193);
+                Array.Copy(trd_h.page, i * Constants.TRD_PAGENAME_SIZE, page_name, 0, Constants.TRD_PAGENAME_SIZE);
                 h.page_name[i] = ConvUtf8ToString(page_name);
             }
 
@@ -263,7 +263,7 @@ namespace TR30Viewer
 
             // The second pen block follows all first pen blocks, one entry per pen in the same
             // order, so it is read in a separate loop afterwards.
-            if (this.trd_file_head.file_ver == 0x4e20)
+            if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_G)
             {
                 StrPenInf2 pin2 = new StrPenInf2();
                 for (i = 0; i < head.pen_num; i++)
@@ -308,7 +308,7 @@ namespace TR30Viewer
 
                 // Versions 1 and 0x2710 carry no daylight-saving flag that is used; dst is forced
                 // to 0 for them. The same rule is applied to events and comments.
-                if (this.trd_file_head.file_ver == 1 || this.trd_file_head.file_ver == 0x2710)
+                if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1 || this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_N)
                 {
                     trd[i].dst = 0;
                 }
@@ -319,7 +319,7 @@ namespace TR30Viewer
 
                 // Always 120 slots, whatever the pen count, so only the first pen_num entries hold
                 // read values and the rest stay default.
-                trd[i].data = new IntFloatUnion[120];
+                trd[i].data = new IntFloatUnion[Constants.PEN_NUM_MAX];
 
                 // Throws if the stored date fields form no valid date, which aborts the whole
                 // read.
@@ -356,7 +356,7 @@ namespace TR30Viewer
                 e.time = new DateTime(eve.time.year, eve.time.mon, eve.time.day, 
                     eve.time.hour, eve.time.min, eve.time.sec, eve.time.ms);
 
-                if (this.trd_file_head.file_ver == 1 || this.trd_file_head.file_ver == 0x2710)
+                if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1 || this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_N)
                 {
                     e.dst = 0;
                 }
@@ -400,7 +400,7 @@ namespace TR30Viewer
                 c.time = new DateTime(cmt.time.year, cmt.time.mon, cmt.time.day, 
                     cmt.time.hour, cmt.time.min, cmt.time.sec, cmt.time.ms);
 
-                if (this.trd_file_head.file_ver == 1 || this.trd_file_head.file_ver == 0x2710)
+                if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1 || this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_N)
                 {
                     c.dst = 0;
                 }
@@ -558,7 +558,7 @@ namespace TR30Viewer
 
             // The signature is always written as the fixed value checked on read, regardless of
             // what was read.
-            tfh.signature = 0xaaaa5555;
+            tfh.signature = Constants.TRD_HEAD_SIGNATURE;
             tfh.file_ver = this.trd_file_head.file_ver;
             tfh.sz_head = this.trd_file_head.sz_head;
             tfh.sz_pen_inf = this.trd_file_head.sz_pen_inf;
@@ -581,12 +581,12 @@ namespace TR30Viewer
             byte[] buf;
             StrTrdHead_N tsh = new StrTrdHead_N();
 
-            tsh.name1 = new byte[97];
-            tsh.name2 = new byte[97];
-            tsh.name3 = new byte[97];
+            tsh.name1 = new byte[Constants.TRD_NAME_SIZE];
+            tsh.name2 = new byte[Constants.TRD_NAME_SIZE];
+            tsh.name3 = new byte[Constants.TRD_NAME_SIZE];
             // The page buffer is sized from trd_page_num so each name lands in its own 193-byte
             // slot.
-            tsh.page = new byte[this.trd_page_num * 193];
+            tsh.page = new byte[this.trd_page_num * Constants.TRD_PAGENAME_SIZE];
             
             buf = Encoding.UTF8.GetBytes(head.name1);
             Array.Copy(buf, 0, tsh.name1, 0, buf.Length);
@@ -605,12 +605,12 @@ namespace TR30Viewer
             tsh.comment_num = (uint)comment_lst.Count;
             tsh.speed = head.speed;
 
-            byte[] page_buf = new byte[193];
+            byte[] page_buf;
 
             for (i = 0; i < this.trd_page_num; i++)
 			{
                 page_buf = Encoding.UTF8.GetBytes(head.page_name[i]);
-                Array.Copy(page_buf, 0, tsh.page, i * 193, page_buf.Length);
+                Array.Copy(page_buf, 0, tsh.page, i * Constants.TRD_PAGENAME_SIZE, page_buf.Length);
 			}
 
             StructReadWrite.WriteTo<StrTrdHead_N>(bw, tsh);
@@ -626,10 +626,10 @@ namespace TR30Viewer
             byte[] buf;
             StrTrdHead tsh = new StrTrdHead();
 
-            tsh.name1 = new byte[97];
-            tsh.name2 = new byte[97];
-            tsh.name3 = new byte[97];
-            tsh.page = new byte[this.trd_page_num * 193];
+            tsh.name1 = new byte[Constants.TRD_NAME_SIZE];
+            tsh.name2 = new byte[Constants.TRD_NAME_SIZE];
+            tsh.name3 = new byte[Constants.TRD_NAME_SIZE];
+            tsh.page = new byte[this.trd_page_num * Constants.TRD_PAGENAME_SIZE];
 
             buf = Encoding.UTF8.GetBytes(head.name1);
             Array.Copy(buf, 0, tsh.name1, 0, buf.Length);
@@ -647,12 +647,12 @@ namespace TR30Viewer
             tsh.comment_num = (uint)comment_lst.Count;
             tsh.speed = head.speed;
 
-            byte[] page_buf = new byte[193];
+            byte[] page_buf;
 
             for (i = 0; i < this.trd_page_num; i++)
             {
                 page_buf = Encoding.UTF8.GetBytes(head.page_name[i]);
-                Array.Copy(page_buf, 0, tsh.page, i * 193, page_buf.Length);
+                Array.Copy(page_buf, 0, tsh.page, i * Constants.TRD_PAGENAME_SIZE, page_buf.Length);
             }
 
             StructReadWrite.WriteTo<StrTrdHead>(bw, tsh);
@@ -668,11 +668,11 @@ namespace TR30Viewer
             byte[] buf;
             StrPenInf pin = new StrPenInf();
 
-            pin.ch_name = new byte[49];
-            pin.ch_comment = new byte[49];
-            pin.on_name = new byte[25];
-            pin.off_name = new byte[25];
-            pin.unit = new byte[25];
+            pin.ch_name = new byte[Constants.TRD_CH_NAME_SIZE];
+            pin.ch_comment = new byte[Constants.TRD_CH_COMMENT_SIZE];
+            pin.on_name = new byte[Constants.TRD_ON_OFF_SIZE];
+            pin.off_name = new byte[Constants.TRD_ON_OFF_SIZE];
+            pin.unit = new byte[Constants.TRD_UNIT_SIZE];
 
             for (i = 0; i < head.pen_num; i++)
             {
@@ -728,7 +728,7 @@ namespace TR30Viewer
 
             // Written in a separate pass after all first pen blocks, matching the order ReadPenInf
             // expects.
-            if (this.trd_file_head.file_ver == 0x4e20)
+            if (this.trd_file_head.file_ver == Constants.TRD_FILE_VER_1_3_G)
             {
                 StrPenInf2 pin2 = new StrPenInf2();
                 for (i = 0; i < head.pen_num; i++)
@@ -788,9 +788,9 @@ namespace TR30Viewer
             byte[] buf;
             StrEventData eve = new StrEventData();
 
-            eve.ch_name = new byte[49];
-            eve.ch_comment = new byte[49];
-            eve.message = new byte[97];
+            eve.ch_name = new byte[Constants.TRD_CH_NAME_SIZE];
+            eve.ch_comment = new byte[Constants.TRD_CH_COMMENT_SIZE];
+            eve.message = new byte[Constants.TRD_EVENT_MSG_SIZE];
 
             // Unlike samples, events are written from the list count while the header records
             // head.event_num, so the two must be kept equal.
@@ -841,7 +841,7 @@ namespace TR30Viewer
             StrCommentData cmt = new StrCommentData();
 
             CommentListSortPos();
-            cmt.comment = new byte[97];
+            cmt.comment = new byte[Constants.TRD_COMMENT_SIZE];
 
             for (i = 0; i < comment_lst.Count; i++)
             {
@@ -944,7 +944,7 @@ namespace TR30Viewer
 
             // The header layout follows the page count read from the file: 30 pages use
             // StrTrdHead, 8 pages use the older StrTrdHead_N.
-            if (this.trd_page_num == 30)
+            if (this.trd_page_num == Constants.TRD_PAGE_NUM_TR30_G)
             {
                 this.WriteHead(bw);
             }

@@ -130,11 +130,11 @@ namespace TR30Viewer
     [StructLayout(LayoutKind.Sequential,Pack = 4) ]
     internal struct StrTrdHead_N
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_NAME_SIZE)]
         public byte[] name1;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_NAME_SIZE)]
         public byte[] name2;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_NAME_SIZE)]
         public byte[] name3;
         /// <summary>
         /// Pen count in the file header, which must agree with the number of pen records that
@@ -145,7 +145,7 @@ namespace TR30Viewer
         public UInt32 event_num;
         public UInt32 comment_num;
         public SAMPLE_SPEED speed;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 386*4)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_PAGE_NUM_TR30_N * Constants.TRD_PAGENAME_SIZE)]
         public byte[] page;
     };
     /// <summary>
@@ -155,18 +155,18 @@ namespace TR30Viewer
     [StructLayout(LayoutKind.Sequential, Pack = 4)]
     internal struct StrTrdHead
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_NAME_SIZE)]
         public byte[] name1;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_NAME_SIZE)]
         public byte[] name2;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_NAME_SIZE)]
         public byte[] name3;
         public Int16 pen_num;					//!< mimic_num + dig_num
         public UInt32 sample_num;
         public UInt32 event_num;
         public UInt32 comment_num;
         public SAMPLE_SPEED speed;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5790)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_PAGE_NUM_TR30_G * Constants.TRD_PAGENAME_SIZE)]
         public byte[] page;
     };
     /// <summary>
@@ -221,11 +221,11 @@ namespace TR30Viewer
         /// Name, comment and message fields are fixed-size byte arrays; marshalling needs arrays of
         /// exactly these lengths when writing.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 49)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_CH_NAME_SIZE)]
         public byte[] ch_name;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 49)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_CH_COMMENT_SIZE)]
         public byte[] ch_comment;//!< チャンネルコメント
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_EVENT_MSG_SIZE)]
         public byte[] message; //!< 通報文
         public uint color;
         public int pos;
@@ -241,13 +241,13 @@ namespace TR30Viewer
         public CH_TYPE type;
         public Int16 ch_no;				//!< ch_no→”TAGNAME//COMMENT”(2013/5/30変更)
         public CH_DATA_TYPE data_type; //!< SIGNED_INT/UNSIGNED_INT/FLOATのどれか
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 49)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_CH_NAME_SIZE)]
         public byte[] ch_name;		//!< 名称 ptn等から呼出名称追加時に使用する
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 49)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_CH_COMMENT_SIZE)]
         public byte[] ch_comment;	//!< エリアスでの名称を呼出名称追加時にセットする
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 25)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_ON_OFF_SIZE)]
         public byte[] on_name;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 25)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_ON_OFF_SIZE)]
         public byte[] off_name;
         /// <summary>
         /// scale_0 and scale_100 are the values at 0% and 100%, e.g. 0 and 200 put 50% at 100.
@@ -264,7 +264,7 @@ namespace TR30Viewer
         public double disp_scale_0;			//!< 0%値
         public UInt32 pen_color;		//!< グラフ描画色
         public FUNCTION pen_thick;	//!< 太線
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 25)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_UNIT_SIZE)]
         public byte[] unit;		//!< 単位
     };
     [StructLayout(LayoutKind.Sequential, Pack = 4)]
@@ -309,7 +309,7 @@ namespace TR30Viewer
     {
         public Int16 code;			//!< ペンコード
         public StrC_Time time;	//!< 時刻情報
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 97)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.TRD_COMMENT_SIZE)]
         public byte[] comment;	//!< コメント
         public uint color;	//!< 表示色
         public int pos;		//!< 表示位置 トレンドデータファイルヘッダーにて使用
