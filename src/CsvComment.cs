@@ -46,7 +46,7 @@ namespace TR30Viewer
                 int i = 0;
                 for (i = 0; i < comAllCount; i++)
                 {
-                    if (trend_data.comment_lst[i].comment.ToString() != "")
+                    if (trend_data.comment_lst[i].comment != "")
                     {
                         comCount++;
                     }
@@ -83,7 +83,7 @@ namespace TR30Viewer
 
                 for (i = 0; i < comAllCount; i++)
                 {
-                    if (trend_data.comment_lst[i].comment.ToString() != "")
+                    if (trend_data.comment_lst[i].comment != "")
                     {
                         // A time type of DATA_TYPE_ACTUAL is marked "DT"; every other value leaves
                         // the first cell empty.
@@ -108,7 +108,7 @@ namespace TR30Viewer
                         wkList.Add(trend_data.comment_lst[i].time.ToString("fff"));
                         // A comment holding a comma, quote or line break is quoted, so it stays
                         // one cell.
-                        wkList.Add(CsvEvent.CsvField(trend_data.comment_lst[i].comment.ToString()));
+                        wkList.Add(CsvEvent.CsvField(trend_data.comment_lst[i].comment));
                         uint rgb32 = trend_data.CnvRgb32(trend_data.comment_lst[i].comment_color);
                         // The colour is written as at least six hex digits, e.g. 0xFF8000.
                         String color = "0x" + rgb32.ToString("X6");

@@ -89,9 +89,9 @@ namespace TR30Viewer {
                             out_string = "";
                             break;
                     }
-                    fields.Add(CsvField(trend_data.event_lst[i].ch_name.ToString()));
-                    fields.Add(CsvField(trend_data.event_lst[i].ch_comment.ToString()));
-                    fields.Add(CsvField(trend_data.event_lst[i].message.ToString()));
+                    fields.Add(CsvField(trend_data.event_lst[i].ch_name));
+                    fields.Add(CsvField(trend_data.event_lst[i].ch_comment));
+                    fields.Add(CsvField(trend_data.event_lst[i].message));
                     fields.Add(trend_data.event_lst[i].event_no.ToString());
                     uint t = trend_data.CnvRgb32(trend_data.event_lst[i].eve_color);
                     // Written as hex with at least six digits, e.g. 16744448 becomes 0xFF8000.

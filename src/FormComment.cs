@@ -156,7 +156,7 @@ namespace TR30Viewer
 
                     foreach (CommentData c in t_data.comment_lst.Reverse<CommentData>())
                     {
-                        if (c.comment.ToString() != "") {
+                        if (c.comment != "") {
                             string stmp = "";
                             // A dst value of 1 adds the "DT" prefix, which sorting, range printing
                             // and the trend jump all test for; any other value is shown as
@@ -369,7 +369,7 @@ namespace TR30Viewer
                     case FormPrintComment.PRINT_TYPE.PRINT_TYPE_ALL  :
                         // Comments whose text was cleared by a delete are not in the grid, so
                         // they are not counted.
-                        sample_num = t_data.comment_lst.Count(c => c.comment.ToString() != "");
+                        sample_num = t_data.comment_lst.Count(c => c.comment != "");
                         view_pages = (Int32)Math.Ceiling((double)sample_num / (double)max_row);
                         from = t_data.comment_lst[t_data.comment_lst.Count() - 1].time;
                         to = t_data.comment_lst[0].time;

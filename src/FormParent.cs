@@ -553,7 +553,7 @@ namespace TR30Viewer
                 int cnt = 0;
                 for (int lp = 0; lp < this.trend_data.comment_lst.Count; lp++)
                 {
-                    if (this.trend_data.comment_lst[lp].comment.ToString() == "")
+                    if (this.trend_data.comment_lst[lp].comment == "")
                     {
                         continue;
                     }
@@ -643,7 +643,7 @@ namespace TR30Viewer
                 int cnt = 0;
                 for (int lp = 0; lp < this.trend_data.comment_lst.Count; lp++)
                 {
-                    if (this.trend_data.comment_lst[lp].comment.ToString() == "")
+                    if (this.trend_data.comment_lst[lp].comment == "")
                     {
                         continue;
                     }
@@ -701,7 +701,7 @@ namespace TR30Viewer
                 int cnt = 0;
                 for (int lp = 0; lp < this.trend_data.comment_lst.Count; lp++)
                 {
-                    if (this.trend_data.comment_lst[lp].comment.ToString() == "")
+                    if (this.trend_data.comment_lst[lp].comment == "")
                     {
                         continue;
                     }

@@ -1160,7 +1160,7 @@ namespace TR30Viewer
                 fnt_size_unit_print = label_unit1.Font.Size;
                 while (fnt_size_unit_print > 2) {
                     if (label_unit1.Width - 1 >
-                        MeasureTextWidth(label_unit1.Text.ToString(), fnt_size_unit_print)) {
+                        MeasureTextWidth(label_unit1.Text, fnt_size_unit_print)) {
                         break;
                     }
                     fnt_size_unit_print -= 0.5f;

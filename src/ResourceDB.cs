@@ -86,14 +86,14 @@ namespace TR30Viewer
 			}
 
 			// リソースファイルのチェック
-			string query = string.Format("/root/application");
+			string query = "/root/application";
 			// The file must declare application TRViewer and filetype language, or it is rejected
 			// with an exception.
 			if (xmlDocument.SelectSingleNode(query).InnerText != "TRViewer")
 			{
 				throw new Exception("Illegal format");
 			}
-			query = string.Format("/root/filetype");
+			query = "/root/filetype";
 			if (xmlDocument.SelectSingleNode(query).InnerText != "language")
 			{
 				throw new Exception("Illegal format");
@@ -119,7 +119,7 @@ namespace TR30Viewer
 			}
 
 			// queryを作る
-			string query = string.Format("/root/gui[@tag='" + gui_tag + "']/text[@tag='" + ctrl_tag + "']");
+			string query = "/root/gui[@tag='" + gui_tag + "']/text[@tag='" + ctrl_tag + "']";
 			XmlNode node = xmlDocument.SelectSingleNode(query);
 
 			// ﾀｸﾞが設定されてない時は、ﾃｷｽﾄ取りﾈｰように戻す。
@@ -134,13 +134,13 @@ namespace TR30Viewer
 		private string GetListQuery(string gui_tag, string ctrl_tag)
 		{
 			// queryを作る
-			return string.Format("/root/gui[@tag='" + gui_tag + "']/list[@tag='" + ctrl_tag + "']/text");
+			return "/root/gui[@tag='" + gui_tag + "']/list[@tag='" + ctrl_tag + "']/text";
 		}
 
 		private string GetListNodeQuery(string gui_tag, string ctrl_tag, string value)
 		{
 			// queryを作る
-			return string.Format("/root/gui[@tag='" + gui_tag + "']/list[@tag='" + ctrl_tag + "']/text[@value='" + value + "']");
+			return "/root/gui[@tag='" + gui_tag + "']/list[@tag='" + ctrl_tag + "']/text[@value='" + value + "']";
 		}
 
 		/// <summary>
@@ -202,7 +202,7 @@ namespace TR30Viewer
 		private string GetMenuText(string gui_tag, string menu_tag, string text_tag)
 		{
 			// queryを作る
-			string query = string.Format("/root/gui[@tag='" + gui_tag + "']/menu[@tag='" + menu_tag + "']/text[@tag='" + text_tag + "']");
+			string query = "/root/gui[@tag='" + gui_tag + "']/menu[@tag='" + menu_tag + "']/text[@tag='" + text_tag + "']";
 			XmlNode node = xmlDocument.SelectSingleNode(query);
 
 			// ﾀｸﾞが設定されてない時は、ﾃｷｽﾄ取りﾈｰように戻す。
@@ -243,7 +243,7 @@ namespace TR30Viewer
 		private string GetToolTipText(string gui_tag, string menu_tag, string text_tag)
 		{
 			// queryを作る
-			string query = string.Format("/root/gui[@tag='" + gui_tag + "']/toolbutton[@tag='" + menu_tag + "']/text[@tag='" + text_tag + "']");
+			string query = "/root/gui[@tag='" + gui_tag + "']/toolbutton[@tag='" + menu_tag + "']/text[@tag='" + text_tag + "']";
 			XmlNode node = xmlDocument.SelectSingleNode(query);
 
 			// ﾀｸﾞが設定されてない時は、ﾃｷｽﾄ取りﾈｰように戻す。
@@ -363,7 +363,7 @@ namespace TR30Viewer
 			}
 
 			// queryを作る
-			string query = string.Format("/root/gui[@tag='" + gui_tag + "']/message/text[@name='" + value + "']");
+			string query = "/root/gui[@tag='" + gui_tag + "']/message/text[@name='" + value + "']";
 			XmlNode node = xmlDocument.SelectSingleNode(query);
 
 			// ﾀｸﾞが設定されてない時は、ﾃｷｽﾄ取りﾈｰように戻す。
@@ -430,7 +430,7 @@ namespace TR30Viewer
 			}
 
 			// queryを作る
-			string query = string.Format("/root/language");
+			string query = "/root/language";
 			return xmlDocument.SelectSingleNode(query).InnerText;
 		}
 
@@ -443,7 +443,7 @@ namespace TR30Viewer
 			}
 
 			// queryを作る
-			string query = string.Format("/root/common_message/message/text[@name='" + value + "']");
+			string query = "/root/common_message/message/text[@name='" + value + "']";
 			XmlNode node = xmlDocument.SelectSingleNode(query);
 
 			// ﾀｸﾞが設定されてない時は、ﾃｷｽﾄ取りﾈｰように戻す。
