@@ -542,13 +542,13 @@ namespace TR30Viewer
             try
             {
                 int x, y;
-                bool toping = false;
+                bool bMorePagesToPrint = false;
                 int iOneWidth;
 
                 y = e.MarginBounds.Top;
                 x = e.MarginBounds.Left;
 
-                toping = false;
+                bMorePagesToPrint = false;
                 iOneWidth = 0;
 
                 int w = e.PageSettings.PaperSize.Width;
@@ -621,7 +621,7 @@ namespace TR30Viewer
                     {
                         bNewPage = true;   // 次ページからはヘッダを印刷する
                         bFirstPage = false;
-                        toping = true;
+                        bMorePagesToPrint = true;
                         // このイベントから抜ける前に再度このイベントを呼び出すことを通知
                         break;
                     }
@@ -760,10 +760,10 @@ namespace TR30Viewer
                 
                 if (print_inf.type == PRINT_TYPE.PRINT_TYPE_CURRENT_PAGE)
                 {
-                    toping = false;
+                    bMorePagesToPrint = false;
                 }
                 
-                if (toping)
+                if (bMorePagesToPrint)
                 {
                     e.HasMorePages = true;
                 }
