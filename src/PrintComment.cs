@@ -84,9 +84,7 @@ namespace TR30Viewer {
         public void PrintPreview() {
             // The preview window is reset to 800x600 at the screen's top-left every time it opens.
             print_preview_dlg.SetBounds(0, 0, 800, 600);            // プレビュー画面のサイズを変更する。
-            PrintController controller = print_document.PrintController;
             print_preview_dlg.ShowDialog();
-            print_document.PrintController = controller;   // Mono leaves its preview controller in the document
         }
         //***********************************************
         // 印刷付加情報設定

@@ -85,9 +85,7 @@ namespace TR30Viewer {
         public void PrintPreview() {
             // The preview is resized to 800x600 at the screen's top-left on every call.
             print_preview_dlg.SetBounds(0, 0, 800, 600);            // プレビュー画面のサイズを変更する。
-            PrintController controller = print_document.PrintController;
             print_preview_dlg.ShowDialog();
-            print_document.PrintController = controller;   // Mono leaves its preview controller in the document
         }
         //***********************************************
         // 印刷付加情報設定
